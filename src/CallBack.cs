@@ -1,0 +1,10 @@
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Core;
+using DG.Tweening.Plugins.Options;
+using UnityEngine;
+
+/// <summary>
+/// A callback with no arguments or result; invoking a null instance throws NullReferenceException.
+/// </summary>
+public delegate void CallBack();

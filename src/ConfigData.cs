@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Dictionary enumeration order is unspecified; toolDataKeyList is a separate array with its own
+/// order.
+/// </summary>
+[Serializable]
+public class ConfigData
+{
+	public Dictionary<int, toolData> toolData;
+
+	public int[] toolDataKeyList;
+}
