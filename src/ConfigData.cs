@@ -11,4 +11,6 @@ public class ConfigData
 	public Dictionary<int, toolData> toolData;
 
 	public int[] toolDataKeyList;
+
+	public List<AdIdxData> AD_IDX;
 }

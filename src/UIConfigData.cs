@@ -31,4 +31,6 @@ public class UIConfigData
 	public Dictionary<string, language> language;
 
 	public string[] languageKeyList;
+
+	public List<AdIdxData> AD_IDX;
 }

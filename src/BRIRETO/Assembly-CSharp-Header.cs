@@ -150,8 +150,20 @@ public enum ShareType
 	StateChage = 2,
 }
 /// <summary>
-/// Parameters are the union of the three IShareCallback methods' parameters, with one ShareType per
-/// method, so a caller must pass every argument even when its ShareType uses only some.
+/// What a share listener is told, with the value it carries: a switch as 1 or 0, the balance, the
+/// animation type, or the reward type followed by the reward value.
 /// </summary>
-public delegate void ShareAction(ShareType shareType, int rewardType, double rewardVal, int animType, bool shareSwitchOpen, bool crossSwitchOpen, double withdrawBalance);
+public enum EShareActionType
+{
+	FissionSwitchCache = 0,
+	CrossSwitchCache = 1,
+	WithdrawBalanceCache = 2,
+	PlayIconAnimation = 3,
+	PlayRewardAnimation = 4,
+}
+/// <summary>
+/// One action type and one or two numbers; value2 is used only by PlayRewardAnimation (the reward
+/// value) and is 0 otherwise.
+/// </summary>
+public delegate void ShareAction(EShareActionType actionType, double value, double value2 = 0);
 }

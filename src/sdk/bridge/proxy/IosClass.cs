@@ -1,7 +1,5 @@
 using sdk.bridge.interf;
-using sdk.bridge.proxy.xxl.eliminate.pb;
 using UnityEngine;
-using UnityEngine.Scripting;
 
 namespace sdk.bridge.proxy
 {

@@ -1,0 +1,9 @@
+namespace sdk.bridge.interf
+{
+    /// <summary>
+    /// The native SDK bridge of a platform; none exists here (IosClass.Create returns null).
+    /// </summary>
+    public interface IBridge
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for MasterAudio (DarkTonic.MasterAudio), which cannot be had here; there is no sound
+// output: it keeps the last sound it was told to play.
+namespace DarkTonic.MasterAudio
+{
+    public static class MasterAudio
+    {
+        public static string lastSound { get; private set; }
+
+        public static bool PlaySound(string sType, float volumePercentage = 1f, float? pitch = null, float delaySoundTime = 0f, string variationName = null, double? timeToSchedulePlay = null)
+        {
+            lastSound = sType;
+            return true;
+        }
+    }
+}
