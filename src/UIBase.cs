@@ -54,6 +54,11 @@ public class UIBase : MonoBehaviour
 		}
 	}
 
+	public string Language(string key)
+	{
+		return LanguageManager.Instance().Language(key);
+	}
+
 	/// <summary>
 	/// Closes this screen through the registry.
 	/// </summary>
