@@ -1,4 +1,5 @@
 using System;
+using FenvoVan.ConfigHub;
 
 /// <summary>
 /// All string fields start as null; duiRat and priority start at zero.
@@ -29,4 +30,10 @@ public class SkinExchange
 	public int duiRat;
 
 	public int priority;
+
+	public OrderConfig config;
+
+	public double num;
+
+	public DateTime currentTime;
 }

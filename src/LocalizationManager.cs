@@ -1,0 +1,21 @@
+/// <summary>
+/// Translation for the localized texts; the words come from the config's language table, through
+/// the LanguageManager.
+/// </summary>
+public class LocalizationManager
+{
+	public static readonly LocalizationManager Instance = new LocalizationManager();
+
+	public string Translate(string key)
+	{
+		return LanguageManager.Instance().Language(key);
+	}
+
+	/// <summary>
+	/// True when the language table has the key.
+	/// </summary>
+	public bool IsValid(string key)
+	{
+		return key != null && MyUIJson.config != null && MyUIJson.config.language != null && MyUIJson.config.language.ContainsKey(key);
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Sits on a Text and fills it: entry "0" of dictText is the text, translated when it is a key
+/// of the language table; every other entry k fills the placeholder {k}.
+/// </summary>
+public class LocalizationText : MonoBehaviour
+{
+	public Dictionary<string, string> dictText = new Dictionary<string, string>();
+
+	public void UpdateText()
+	{
+		string text;
+		dictText.TryGetValue("0", out text);
+		text = Translated(text ?? "");
+		foreach (KeyValuePair<string, string> pair in dictText)
+		{
+			text = text.Replace("{" + pair.Key + "}", pair.Value);
+		}
+		GetComponent<Text>().text = text;
+	}
+
+	private static string Translated(string key)
+	{
+		return LocalizationManager.Instance.IsValid(key) ? LocalizationManager.Instance.Translate(key) : key;
+	}
+}
