@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 
 /// <summary>
@@ -20,6 +21,14 @@ public class LanguageManager
 	/// The current language: the name of a field of the language table's entries.
 	/// </summary>
 	public string currLanguage = "English";
+
+	/// <summary>
+	/// The languages the game's server supports.
+	/// </summary>
+	public List<SupportLanguage> SupportLanguages
+	{
+		get { return UserInfo.mySelf.gameAddress.supportLanguages; }
+	}
 
 	/// <summary>
 	/// The key's text in the current language; the key itself when the table has none.

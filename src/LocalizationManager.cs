@@ -6,6 +6,8 @@ public class LocalizationManager
 {
 	public static readonly LocalizationManager Instance = new LocalizationManager();
 
+	public LocalizationLanguage CurrentLanguage = new ChineseLanguage();
+
 	public string Translate(string key)
 	{
 		return LanguageManager.Instance().Language(key);

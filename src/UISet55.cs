@@ -12,7 +12,7 @@ public class UISet55 : UIBaseAni55
         RefreshBtn();
         
         // RefreshBtn checks the same count, so it never touches zdBtn once the button is removed.
-        if (LanguageManager.Instance.SupportLanguages.Count <= 1)
+        if (LanguageManager.Instance().SupportLanguages.Count <= 1)
         {
             Destroy(zdBtn.gameObject);
         }
@@ -20,7 +20,7 @@ public class UISet55 : UIBaseAni55
 
     private void RefreshBtn()
     {
-        if (LanguageManager.Instance.SupportLanguages.Count > 1)
+        if (LanguageManager.Instance().SupportLanguages.Count > 1)
         {
             // Child 0 marks Chinese as the active language, child 1 any other language.
             bool curr = LocalizationManager.Instance.CurrentLanguage is ChineseLanguage;

@@ -1,0 +1,7 @@
+/// <summary>
+/// Windows by their class names.
+/// </summary>
+public enum UIWindowName
+{
+	UIHelp55
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The signed-in player.
+/// </summary>
+public class UserInfo
+{
+	public static UserInfo mySelf = new UserInfo();
+
+	public GameAddress gameAddress = new GameAddress();
+
+	public string localLanguage = ChineseLanguage.LANG_CODE;
+
+	/// <summary>
+	/// Applies the player's local language to the texts.
+	/// </summary>
+	public void RefreshRb(bool isRefresh)
+	{
+		LocalizationManager.Instance.CurrentLanguage = localLanguage == ChineseLanguage.LANG_CODE ? new ChineseLanguage() : new LocalizationLanguage(localLanguage);
+	}
+}
+
+/// <summary>
+/// What the server tells of the game's addresses: the languages it supports.
+/// </summary>
+public class GameAddress
+{
+	public List<SupportLanguage> supportLanguages = new List<SupportLanguage>();
+}
+
+public class SupportLanguage
+{
+	public string Code;
+
+	public string Timezone;
+}
