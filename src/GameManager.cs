@@ -1,9 +1,14 @@
 using System;
 using DG.Tweening;
+using FormulaBase;
 using UnityEngine;
 
 public static class GameManager
 {
+	public static MainWorld mainWorld = new MainWorld();
+
+	public static AutoPos AutoPos = new AutoPos();
+
 	/// <summary>
 	/// Shows the object popping in from zero scale; type 0 is the only style the screens use.
 	/// </summary>

@@ -125,3 +125,13 @@ namespace UnityEngine
 
     public class ParticleSystem : Component { }
 }
+
+namespace UnityEngine.SceneManagement
+{
+    /// <summary>Loading a scene is the engine's: the stand-in keeps the scene asked for.</summary>
+    public static class SceneManager
+    {
+        public static string lastLoaded { get; private set; }
+        public static void LoadScene(string sceneName) => lastLoaded = sceneName;
+    }
+}
