@@ -29,7 +29,7 @@ public class LobbyScreensTests
         Assert.Equal((9, 4, ""), LogicSocket.Instance.sent[0]);
         Engine.Run(0.02f);
         Assert.Equal(new Vector3(100f, -120f, 0f), ui.hand.transform.localPosition);
-        Assert.Equal(new Vector3(-10.6f, 4.5f, 0f), ui.transform.Find("niaoNode").localPosition);
+        Assert.True(new Vector3(-10.6f, 4.5f, 0f) == ui.transform.Find("niaoNode").localPosition);
 
         ui.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
         Assert.Single(LogicSocket.Instance.sent);
