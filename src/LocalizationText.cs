@@ -22,6 +22,15 @@ public class LocalizationText : MonoBehaviour
 		GetComponent<Text>().text = text;
 	}
 
+	/// <summary>
+	/// Shows a text that is already translated.
+	/// </summary>
+	public void SetText(string text)
+	{
+		dictText.Clear();
+		GetComponent<Text>().text = text;
+	}
+
 	private static string Translated(string key)
 	{
 		return LocalizationManager.Instance.IsValid(key) ? LocalizationManager.Instance.Translate(key) : key;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using FormulaBase;
 using DG.Tweening;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 public class UIGuide55 : UIBase
 {
