@@ -9,6 +9,8 @@ public static class GameManager
 
 	public static AutoPos AutoPos = new AutoPos();
 
+	public static GameData gameData = new GameData();
+
 	/// <summary>
 	/// Calls cb with args after the delay, on the frame loop.
 	/// </summary>

@@ -8,6 +8,11 @@ public class LocalizationManager
 
 	public LocalizationLanguage CurrentLanguage = new ChineseLanguage();
 
+	public static string GetCurrentLanguage()
+	{
+		return Instance.CurrentLanguage.code;
+	}
+
 	public string Translate(string key)
 	{
 		return LanguageManager.Instance().Language(key);

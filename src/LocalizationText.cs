@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,6 +10,16 @@ using UnityEngine.UI;
 public class LocalizationText : MonoBehaviour
 {
 	public Dictionary<string, string> dictText = new Dictionary<string, string>();
+
+	public LocalizeModule LocalizeModule = new LocalizeModule();
+
+	/// <summary>
+	/// The text of the current language's parts.
+	/// </summary>
+	public string Content
+	{
+		get { return string.Concat(LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage()).Select(n => n.OriginalText)); }
+	}
 
 	public void UpdateText()
 	{

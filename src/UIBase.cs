@@ -60,6 +60,34 @@ public class UIBase : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Where the role's art lies among the resources.
+	/// </summary>
+	public string GetRoleBaseUrl()
+	{
+		return "Role/";
+	}
+
+	/// <summary>
+	/// The asset at the path; missing art is a blank placeholder.
+	/// </summary>
+	public T LoadAsset<T>(string path) where T : Object
+	{
+		if (typeof(T) == typeof(Sprite))
+		{
+			return ResManager.LoadSprite(path, path) as T;
+		}
+		return Resources.Load<T>(path);
+	}
+
+	/// <summary>
+	/// Shows the screen's child at the index.
+	/// </summary>
+	public void ShowChild(int index)
+	{
+		transform.GetChild(index).gameObject.SetActive(true);
+	}
+
+	/// <summary>
 	/// Closes this screen through the registry.
 	/// </summary>
 	public void Close()

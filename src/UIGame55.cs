@@ -42,9 +42,11 @@ public class UIGame55 : UIBase
 
 	public string[] arrImgUrl;
 
+	public static UIGame55 Instance;
+
 	public override void OnEnter()
 	{
-		
+		Instance = this;
 		this.ShowChild(0);
 		this.RefreshLevel();
 		this.RefreshWz();
@@ -124,6 +126,11 @@ public class UIGame55 : UIBase
 			}
 			
 		}    
+	}
+
+	public void RepimgSprite(Sprite sprite, GameObject obj)
+	{
+		obj.GetComponent<Image>().sprite = sprite;
 	}
 
 	public void OnHuaKuaiMove()

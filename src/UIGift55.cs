@@ -24,4 +24,15 @@ public class UIGift55 : UIBase
 		// Plays the guide sound each time the pop-up opens.
 		MasterAudio.PlaySound("guide");
 	}
+
+	/// <summary>
+	/// The bird flies to its end point, then the gift opens.
+	/// </summary>
+	public void OnPointerEnterGift()
+	{
+		niaoNode.DOLocalMove(endP.localPosition, 0.5f).OnComplete(delegate
+		{
+			UIManager.GetInstance().ShowUI("Gift2");
+		});
+	}
 }

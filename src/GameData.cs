@@ -1,0 +1,7 @@
+/// <summary>
+/// The scene being played.
+/// </summary>
+public class GameData
+{
+	public int currentSceneIndex;
+}

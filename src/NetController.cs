@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Opens the game's config files and keeps what they hold.
+/// </summary>
+public class NetController
+{
+	private static NetController instance;
+
+	public static NetController GetInstance()
+	{
+		if (instance == null)
+		{
+			instance = new NetController();
+		}
+		return instance;
+	}
+
+	public readonly Dictionary<string, string> configs = new Dictionary<string, string>();
+
+	/// <summary>
+	/// Reads the config (kept from an earlier opening unless reload) and hands its text to cb.
+	/// </summary>
+	public void OpenConfig(string name, bool fromStreamingAssets, Action<string> cb, bool reload)
+	{
+		string text;
+		if (reload || !configs.TryGetValue(name, out text))
+		{
+			configs[name] = text = ConfigManager.Load(name, fromStreamingAssets);
+		}
+		if (cb != null)
+		{
+			cb(text);
+		}
+	}
+}
