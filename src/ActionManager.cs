@@ -30,6 +30,22 @@ public class ActionManager : MonoBehaviour
 		actions.Add(new KeyValuePair<float, Action>(time + delay, action));
 	}
 
+	/// <summary>
+	/// Runs the action once after the delay; then it is gone.
+	/// </summary>
+	public void AddActionThenFade(float delay, Action action)
+	{
+		AddAction(delay, action);
+	}
+
+	/// <summary>
+	/// Drops every action not yet run.
+	/// </summary>
+	public void DeletAllMyAction()
+	{
+		actions.Clear();
+	}
+
 	private void Update()
 	{
 		time += Time.deltaTime;

@@ -10,6 +10,11 @@ public class UIBase : MonoBehaviour
 {
 	protected object[] parameters;
 
+	/// <summary>
+	/// The screen that was on top when this one opened, to go back to.
+	/// </summary>
+	public string frame;
+
 	private bool hasHookButtons;
 
 	/// <summary>

@@ -29,6 +29,36 @@ public class UIBonus55 : UIBaseAni55
 
 	private bool hasLookAd;
 
+	/// <summary>
+	/// A chest's state: active once it has been opened as often as its record allows.
+	/// </summary>
+	private class BtnStatu
+	{
+		public bool btnActive;
+
+		public int cnt;
+
+		public bool success;
+	}
+
+	private BtnStatu GetBtnStatu(Baoxiang data)
+	{
+		return new BtnStatu
+		{
+			btnActive = data.max > 0 && data.cnt >= data.max,
+			cnt = data.cnt,
+			success = data.success
+		};
+	}
+
+	/// <summary>
+	/// The continue button shows once the popup has opened.
+	/// </summary>
+	private void StartShowCountDown()
+	{
+		this.isShowContinue = true;
+	}
+
 	public override void OnEnter()
 	{
 		base.OnEnter();

@@ -31,6 +31,8 @@ public class UISystem
 
 	public LiuChuDetails liuChu_Details = new LiuChuDetails();
 
+	public AdTipCtrl adTipCtrl = new AdTipCtrl();
+
 	private static IEnumerable<string> ClassNames(string name)
 	{
 		return new[] { name, "UI" + name, "UI" + name + "55" };
@@ -85,6 +87,8 @@ public class UISystem
 		{
 			return null;
 		}
+		UIBase top = screens.LastOrDefault(s => s != ui && s.gameObject.activeSelf);
+		ui.frame = top != null ? top.name : null;
 		ui.gameObject.SetActive(true);
 		ui.Init(param);
 		ui.OnEnter();

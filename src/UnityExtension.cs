@@ -8,6 +8,14 @@ public static class UnityExtension
 		transform.localScale = new Vector3(scale, scale, scale);
 	}
 
+	public static void DestroyChildren(this Transform transform)
+	{
+		foreach (Transform child in transform)
+		{
+			Object.Destroy(child.gameObject);
+		}
+	}
+
 	/// <summary>
 	/// Sets the alpha of every graphic of the object and below it.
 	/// </summary>

@@ -1,0 +1,6 @@
+/// <summary>
+/// The spin popup.
+/// </summary>
+public class UISpin : UIBase
+{
+}
