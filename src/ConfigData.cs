@@ -13,4 +13,6 @@ public class ConfigData
 	public int[] toolDataKeyList;
 
 	public List<AdIdxData> AD_IDX;
+
+	public Dictionary<int, CollectionData> collection;
 }

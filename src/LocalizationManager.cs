@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Translation for the localized texts; the words come from the config's language table, through
 /// the LanguageManager.
@@ -11,6 +13,17 @@ public class LocalizationManager
 	public static string GetCurrentLanguage()
 	{
 		return Instance.CurrentLanguage.code;
+	}
+
+	/// <summary>
+	/// Fills every localized text below the transform.
+	/// </summary>
+	public void AddTransform(Transform transform)
+	{
+		foreach (LocalizationText text in transform.GetComponentsInChildren<LocalizationText>(true))
+		{
+			text.UpdateText();
+		}
 	}
 
 	public string Translate(string key)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// type is an int while grade is text; unset strings are null.
@@ -17,4 +19,65 @@ public class SkinExchangeChild
 	public string piecesImg;
 
 	public string grade;
+
+	public int gameId;
+
+	private int _skinNo;
+
+	/// <summary>
+	/// Setting it makes this the entry GetData finds for the skin.
+	/// </summary>
+	public int skinNo
+	{
+		get { return _skinNo; }
+		set
+		{
+			_skinNo = value;
+			entries[value] = this;
+		}
+	}
+
+	/// <summary>
+	/// The pieces the player has.
+	/// </summary>
+	public int num;
+
+	/// <summary>
+	/// The pieces the skin costs.
+	/// </summary>
+	public int probability_int;
+
+	/// <summary>
+	/// The cost as the server names it (curPro): the same value as probability_int.
+	/// </summary>
+	public int currPro
+	{
+		get { return probability_int; }
+		set { probability_int = value; }
+	}
+
+	public int sortIndex;
+
+	public string desription;
+
+	public Sprite iconSp;
+
+	/// <summary>
+	/// The pieces an exchange gives for an owned skin; pieceNum_bo is what it shows.
+	/// </summary>
+	public int pieceNum;
+
+	public int pieceNum_bo;
+
+	private static readonly Dictionary<int, SkinExchangeChild> entries = new Dictionary<int, SkinExchangeChild>();
+
+	/// <summary>
+	/// The latest entry made for the skin, or null.
+	/// </summary>
+	public static SkinExchangeChild GetData(int skinNo)
+	{
+		SkinExchangeChild entry;
+		entries.TryGetValue(skinNo, out entry);
+		return entry;
+	}
 }

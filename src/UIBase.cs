@@ -15,6 +15,11 @@ public class UIBase : MonoBehaviour
 	/// </summary>
 	public string frame;
 
+	/// <summary>
+	/// A showing that waits for the screen's data; cleared once the data is there.
+	/// </summary>
+	protected System.Action _waitToShow;
+
 	private bool hasHookButtons;
 
 	/// <summary>

@@ -243,6 +243,30 @@ public class UIMorePieces55 : UIBaseAni55
     }
 
     /// <summary>
+    /// Asks the server to grant count pieces of the skin; cb gets whether it did and the new count.
+    /// </summary>
+    private void doGetDebris(int skinNo, int count, Action<bool, int> cb)
+    {
+        DictionaryData param = DictionaryData.FromContent("skinNo", skinNo);
+        param.Add("count", count);
+        HttpController.SendDataHttp(skinUrl, param.Serialize(), (isSucceed, result) =>
+        {
+            bool isSuc = isSucceed && result.code.Equals("0000");
+            cb(isSuc, isSuc ? result.data.num : 0);
+        });
+    }
+
+    /// <summary>
+    /// The skin's picture shows while the pieces fly and hides once it has slid away.
+    /// </summary>
+    private IEnumerator ShowSP()
+    {
+        ShowImg.gameObject.SetActive(true);
+        yield return new WaitForSeconds((253 + 40) / 60f);
+        ShowImg.gameObject.SetActive(false);
+    }
+
+    /// <summary>
     /// The request is sent only after the icon has slid away, about 4.9 s after the click. On
     /// failure nothing further happens and this page stays open.
     /// </summary>

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 55皮肤兑换子项
 /// </summary>
-public class UISkinExchangeChild55 : BaseUI
+public class UISkinExchangeChild55 : UIBase
 {
     public readonly string skinUrl = NetAddress.Url("/skin/exchange");
     
@@ -79,12 +79,29 @@ public class UISkinExchangeChild55 : BaseUI
         content.UpdateText();
     }
 
+    /// <summary>
+    /// An owned skin still waiting for its unlock shows the time left.
+    /// </summary>
     private void RefreshTime()
     {
+        var skinItem = Controllers.itemController.GetSkin(data.skinNo);
+        long left = skinItem == null ? 0 : ((SkinChildData) skinItem.localData).unlockTime - NetTime.Instance.GetNowTimeByDateTime();
+        cdTime.gameObject.SetActive(left > 0);
+        if (left > 0)
+        {
+            cdTime.text = FenvoVan.ConfigHub.Helper.FormatTimeWithoutDay(left);
+        }
     }
 
+    /// <summary>
+    /// An unlocked skin is exchanged directly; the claim text shows once the pieces are enough.
+    /// </summary>
     private void RefreshBtn()
     {
+        hasDirectNode.SetActive(localData.skinLock != 0);
+        noDirectNode.SetActive(localData.skinLock == 0);
+        btnClain.SetActive(true);
+        clainTextNode.SetActive(data.num >= data.probability_int);
     }
     
     protected override void MyClick(string btnTag, GameObject obj)

@@ -62,11 +62,15 @@ public class UISystem
 	/// </summary>
 	public UIBase Load(string name)
 	{
-		UIBase ui = Get(name);
-		if (ui != null)
-		{
-			return ui;
-		}
+		return Get(name) ?? Create(name);
+	}
+
+	/// <summary>
+	/// A new screen from its prefab, even when one is open, not yet entered.
+	/// </summary>
+	public UIBase Create(string name)
+	{
+		UIBase ui;
 		foreach (string className in ClassNames(name))
 		{
 			GameObject prefab = Resources.Load<GameObject>("UI/" + className);

@@ -20,6 +20,22 @@ public class UIWindowController
 		}
 	}
 
+	/// <summary>
+	/// The shown page enters again; a hidden or closed one waits until it is shown.
+	/// </summary>
+	public void RefreshPage(string name)
+	{
+		UIBase page = UISystem.Instance.Get(name);
+		if (page != null && page.gameObject.activeSelf)
+		{
+			page.OnEnter();
+		}
+		else
+		{
+			UIPageColtroller.Instance.pageRefresh.Add(name);
+		}
+	}
+
 	public UIBase OpenWindow(UIWindowName name, params object[] param)
 	{
 		return UISystem.Instance.Open(name.ToString(), param);

@@ -3,5 +3,7 @@
 /// </summary>
 public enum UIWindowName
 {
-	UIHelp55
+	UIHelp55,
+	UISkinUnlock55,
+	UIMorePieces55
 }

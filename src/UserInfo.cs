@@ -11,6 +11,23 @@ public class UserInfo
 
 	public string localLanguage = ChineseLanguage.LANG_CODE;
 
+	public int amusementParkId = 1;
+
+	/// <summary>
+	/// The player has not played the dressing mini-game yet.
+	/// </summary>
+	public bool firstPlayMeDressing = true;
+
+	/// <summary>
+	/// The skins whose pieces the player has exchanged before.
+	/// </summary>
+	public List<int> exchangedSkins = new List<int>();
+
+	public bool HasSkinExchangeChild(int skinNo)
+	{
+		return exchangedSkins.Contains(skinNo);
+	}
+
 	/// <summary>
 	/// Applies the player's local language to the texts.
 	/// </summary>
