@@ -15,4 +15,19 @@ public class ConfigData
 	public List<AdIdxData> AD_IDX;
 
 	public Dictionary<int, CollectionData> collection;
+
+	public List<SkinExchange> exchange_skin;
+
+	public List<SkinGroup> skinGroup;
+
+	public List<object> childLevelData;
+}
+
+/// <summary>
+/// A page of the withdraw screen, with its shop background.
+/// </summary>
+[Serializable]
+public class SkinGroup
+{
+	public string ShangDian;
 }

@@ -21,6 +21,25 @@ public class LocalizationText : MonoBehaviour
 		get { return string.Concat(LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage()).Select(n => n.OriginalText)); }
 	}
 
+	/// <summary>
+	/// The key of the text; setting it shows its translation.
+	/// </summary>
+	public string Key
+	{
+		get
+		{
+			string key;
+			dictText.TryGetValue("0", out key);
+			return key;
+		}
+		set
+		{
+			dictText.Clear();
+			dictText.Add("0", value);
+			UpdateText();
+		}
+	}
+
 	public void UpdateText()
 	{
 		string text;

@@ -9,4 +9,11 @@ public static class MyConst
 	/// The name of its copy in the persistent data folder on Android.
 	/// </summary>
 	public const string JSON_FILENAME = "config.json";
+
+	/// <summary>
+	/// The modules of the withdraw page: the deposit image and the withdraw image.
+	/// </summary>
+	public const string UI_WithceangImg = "UIWithceangImg55";
+
+	public const string UI_WithdrawImg = "UIWithdrawImg55";
 }

@@ -16,6 +16,18 @@ public class MyUIJson {
 		UIData.SetAdvertFun55(config.AD_IDX[0].advertRandKey[0]);
 	}
 
+	/// <summary>
+	/// Opens the guide for the message the first time it comes; it is then the shown message.
+	/// </summary>
+	public static void TryOpenGuide(string msg) {
+		if (PlayerPrefs.GetInt("Guide_" + msg) != 0) {
+			return;
+		}
+		PlayerPrefs.SetInt("Guide_" + msg, 1);
+		PlayerPrefs.SetString("GuideMsg", msg);
+		UISystem.Instance.Open("UIGuide55", msg);
+	}
+
 	static string ReadFromStreamAssets(string jsonFilePath) {
 		string json;
 		string path = GetFilePathOfStreamingAssetsPath(jsonFilePath);

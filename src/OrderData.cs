@@ -17,4 +17,9 @@ public class OrderData
 	public bool isLevel;
 
 	public float hasTime;
+
+	public MachineGame.OrderTime OrderTime
+	{
+		get { return new MachineGame.OrderTime { SecTime = startTime }; }
+	}
 }

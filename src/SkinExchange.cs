@@ -36,4 +36,8 @@ public class SkinExchange
 	public double num;
 
 	public DateTime currentTime;
+
+	public int groupId;
+
+	public SkinExchangeChild data;
 }

@@ -69,6 +69,31 @@ public class SkinExchangeChild
 
 	public int pieceNum_bo;
 
+	public string smallCoinIcon;
+
+	/// <summary>
+	/// The name in each language: 0 Chinese, 1 the others.
+	/// </summary>
+	public List<string> languages;
+
+	public string changeCount;
+
+	public string priceStr;
+
+	/// <summary>
+	/// The withdraw bar this entry fills, and its full value.
+	/// </summary>
+	public int barId;
+
+	public long bar;
+
+	public int isCash;
+
+	/// <summary>
+	/// The coins an order of each colour (yellow, green, red, gray) adds.
+	/// </summary>
+	public Dictionary<string, long> randCoin;
+
 	private static readonly Dictionary<int, SkinExchangeChild> entries = new Dictionary<int, SkinExchangeChild>();
 
 	/// <summary>

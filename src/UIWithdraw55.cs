@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class UIWithdraw55 : UIBaseAniFull55 {
-	public readonly string gameUrl;
+	public readonly string gameUrl = NetAddress.Url("/skin/getByGame");
 
 	public Text jinBi;
 	public Text zuanShi;
@@ -102,6 +102,7 @@ public class UIWithdraw55 : UIBaseAniFull55 {
 			arrGameBtn[i].gameObject.SetActive(true);
 
 			listOrder = new List<GameObject>();
+			List<GameObject> listOrderNode = new List<GameObject>();
 			arr = arrGameBtn[i].GetComponentsInChildren<Transform>(true);
 			// Every direct child named OrderNode is cloned into a sibling at the same local
 			// transform. The clones are collected before the next step edits them.
@@ -115,6 +116,7 @@ public class UIWithdraw55 : UIBaseAniFull55 {
 				orderObj.transform.localRotation = arr[j].localRotation;
 				orderObj.transform.localScale = arr[j].localScale;
 				listOrder.Add(orderObj);
+				listOrderNode.Add(arr[j].gameObject);
 			}
 
 			// The j-th clone keeps only one colour child: 0 yellow, 1 green, 2 red, 3 gray. Every
@@ -130,6 +132,12 @@ public class UIWithdraw55 : UIBaseAniFull55 {
 					Destroy(arr[k].gameObject);
 				}
 			}
+			// The item gets its entry and its orders. The copies keep only their colour, so the
+			// orders are handed on with the nodes they were copied from, which keep the timer and
+			// the marks.
+			UIWithdrawChild55 child = arrGameBtn[i].GetComponent<UIWithdrawChild55>();
+			child.SetOrderNodes(listOrderNode);
+			child.Refresh(MyJson.config.exchange_skin[i]);
 		}
 
 		arrPage = new List<Transform>();
@@ -212,6 +220,15 @@ public class UIWithdraw55 : UIBaseAniFull55 {
 		}
 	}
 
+
+	/// <summary>
+	/// Every item's orders are hidden and forgotten.
+	/// </summary>
+	public void HidAllChild() {
+		for (int i = 0; i < arrGameBtn.Count; i++) {
+			arrGameBtn[i].GetComponent<UIWithdrawChild55>().HidOrderNodes();
+		}
+	}
 
 	public void RefreshAll() {
 		for (int i = 0; i < arrGameBtn.Count; i++) {

@@ -7,9 +7,9 @@ using MachineGame;
 using DateTime = System.DateTime;
 using TimeSpan = System.TimeSpan;
 
-public class UIWithdrawChild55 : BaseUI {
-	private readonly string url;
-	private readonly string tiXianUrl;
+public class UIWithdrawChild55 : UIBase {
+	private readonly string url = NetAddress.Url("order/addNum");
+	private readonly string tiXianUrl = NetAddress.Url("WithdrawalCash/list");
 
 	public LocalizationText gameName;
 	public Image coinBig;
@@ -99,6 +99,29 @@ public class UIWithdrawChild55 : BaseUI {
 		}
 		RefreshOrede();
     }
+
+	/// <summary>
+	/// The item's order nodes, each with its order: the j-th is of the j-th colour (yellow, green,
+	/// red, gray), like the copy the page made of it, and starts now.
+	/// </summary>
+	public void SetOrderNodes(List<GameObject> orderNodes) {
+		OrderEnum[] states = { OrderEnum.yellow, OrderEnum.green, OrderEnum.red, OrderEnum.gray };
+		dicObjOrderData = new Dictionary<GameObject, OrderData>();
+		for (int j = 0; j < orderNodes.Count && j < states.Length; j++) {
+			dicObjOrderData[orderNodes[j]] = new OrderData { state = states[j], startTime = DateTime.Now.Ticks / 10000000 };
+		}
+	}
+
+	/// <summary>
+	/// Hides the item's orders and forgets them.
+	/// </summary>
+	public void HidOrderNodes() {
+		if (dicObjOrderData == null) { return; }
+		foreach (GameObject key in dicObjOrderData.Keys) {
+			key.SetActive(false);
+		}
+		dicObjOrderData = null;
+	}
 
 	public void RefreshOrede() {
 		if (dicObjOrderData == null) { return; }

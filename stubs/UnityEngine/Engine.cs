@@ -12,6 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<Transform> removed = new List<Transform>();
         private static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> routines = new List<Coroutine>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -28,6 +29,7 @@ namespace UnityEngine
         {
             foreach (var go in objects.ToList()) Object.Destroy(go);
             objects.Clear();
+            removed.Clear();
             behaviours.Clear();
             routines.Clear();
             DG.Tweening.DOTween.tweens.Clear();
@@ -53,6 +55,8 @@ namespace UnityEngine
             foreach (var r in routines.ToList()) Advance(r);
             DG.Tweening.DOTween.Step(Time.deltaTime);
             foreach (var b in live.Where(b => b.started && Runs(b))) Call(b, "LateUpdate");
+            foreach (var t in removed) t.parent?.children.Remove(t);
+            removed.Clear();
         }
 
         private static bool Runs(MonoBehaviour b) => b && b.isActiveAndEnabled && !b.gameObject.IsAssetPart;

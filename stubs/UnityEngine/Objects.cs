@@ -134,10 +134,11 @@ namespace UnityEngine
             foreach (var child in transform.children) child.gameObject.Collect(found, includeInactive);
         }
 
+        /// <summary>Falsy at once; it leaves its parent at the end of the frame, as in Unity.</summary>
         internal void DestroyTree()
         {
             if (destroyed) return;
-            transform.parent?.children.Remove(transform);
+            Engine.removed.Add(transform);
             MarkDestroyed();
         }
 
@@ -243,7 +244,7 @@ namespace UnityEngine
             foreach (var part in path.Split('/'))
             {
                 current = current.children.FirstOrDefault(c => c.name == part);
-                if (current == null) return null;
+                if (ReferenceEquals(current, null)) return null;
             }
             return current;
         }
