@@ -36,14 +36,12 @@ namespace UnityEngine
             Resources.assets.Clear();
             PlayerPrefs.DeleteAll();
             Time.time = 0f;
-            Time.frameCount = 0;
         }
 
         private static void Step()
         {
             Time.deltaTime = 1f / 60f;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             behaviours.RemoveAll(b => !b);
             var live = behaviours.Where(Runs).ToList();
             foreach (var b in live.Where(b => !b.started && Runs(b)))
@@ -128,7 +126,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; } = 1f / 60f;
         public static float time { get; internal set; }
-        public static int frameCount { get; internal set; }
     }
 
     public class YieldInstruction { }
