@@ -18,7 +18,7 @@ namespace FenvoVan.ConfigHub
 		private static IEnumerator LoadSprite(Image image, string name)
 		{
 			yield return null;
-			image.sprite = Resources.Load<Sprite>(name) ?? new Sprite { name = name };
+			image.sprite = ResManager.LoadSprite(name, name);
 		}
 
 		/// <summary>
