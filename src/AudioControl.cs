@@ -1,5 +1,4 @@
 using DarkTonic.MasterAudio;
-using UnityEngine;
 
 public class AudioControl
 {
@@ -15,11 +14,11 @@ public class AudioControl
 	}
 
 	/// <summary>
-	/// Plays a sound effect while the saved "sound" switch is on.
+	/// Plays a sound effect while the settings' sound is on.
 	/// </summary>
 	public void PlaySfx(string name)
 	{
-		if (PlayerPrefs.GetInt("sound", 1) == 1)
+		if (!AudioManager.Instance.isMute)
 		{
 			MasterAudio.PlaySound(name);
 		}

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public struct Baoxiang
 {
-	public int id;
-
 	public int max;
 
 	public int cnt;

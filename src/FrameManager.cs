@@ -1,19 +1,22 @@
-using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
-/// The frames the player went through; pushing one shows its screen again through the registry.
+/// Pushing a frame returns to its screen: the popup that was opened over it, which pushes it,
+/// closes, and the frame's screen shows again through the registry.
 /// </summary>
 public static class FrameManager
 {
-	public static readonly List<string> frames = new List<string>();
-
 	public static void Push(string frame)
 	{
 		if (frame == null)
 		{
 			return;
 		}
-		frames.Add(frame);
+		UIBase popup = UISystem.Instance.screens.LastOrDefault(s => s && s.frame == frame);
+		if (popup != null)
+		{
+			UISystem.Instance.Close(popup, false);
+		}
 		UISystem.Instance.Open(frame);
 	}
 }

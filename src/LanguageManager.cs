@@ -18,11 +18,6 @@ public class LanguageManager
 	}
 
 	/// <summary>
-	/// The current language: the name of a field of the language table's entries.
-	/// </summary>
-	public string currLanguage = "English";
-
-	/// <summary>
 	/// The languages the game's server supports.
 	/// </summary>
 	public List<SupportLanguage> SupportLanguages
@@ -36,12 +31,31 @@ public class LanguageManager
 	public string Language(string key)
 	{
 		language entry;
-		if (MyUIJson.config == null || MyUIJson.config.language == null || !MyUIJson.config.language.TryGetValue(key, out entry))
+		if (!MyUIJson.config.language.TryGetValue(key, out entry))
 		{
 			return key;
 		}
-		FieldInfo field = typeof(language).GetField(currLanguage);
-		string text = field != null ? (string)field.GetValue(entry) : null;
+		string text = (string)Column().GetValue(entry);
 		return string.IsNullOrEmpty(text) ? key : text;
+	}
+
+	/// <summary>
+	/// The table's column whose deviceLanguageCode is the current language's code; English when
+	/// none is.
+	/// </summary>
+	private FieldInfo Column()
+	{
+		language codes;
+		if (MyUIJson.config.language.TryGetValue("deviceLanguageCode", out codes))
+		{
+			foreach (FieldInfo field in typeof(language).GetFields())
+			{
+				if ((string)field.GetValue(codes) == LocalizationManager.GetCurrentLanguage())
+				{
+					return field;
+				}
+			}
+		}
+		return typeof(language).GetField("English");
 	}
 }

@@ -36,6 +36,6 @@ public class LocalizationManager
 	/// </summary>
 	public bool IsValid(string key)
 	{
-		return key != null && MyUIJson.config != null && MyUIJson.config.language != null && MyUIJson.config.language.ContainsKey(key);
+		return key != null && MyUIJson.config.language.ContainsKey(key);
 	}
 }

@@ -53,6 +53,17 @@ public class LocalizationText : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Parts written into the module show on the Text.
+	/// </summary>
+	private void LateUpdate()
+	{
+		if (Content != "")
+		{
+			GetComponent<Text>().text = Content;
+		}
+	}
+
+	/// <summary>
 	/// Shows a text that is already translated.
 	/// </summary>
 	public void SetText(string text)

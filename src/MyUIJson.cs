@@ -17,7 +17,8 @@ public class MyUIJson {
 	}
 
 	/// <summary>
-	/// Opens the guide for the message the first time it comes; it is then the shown message.
+	/// Records the guide message the first time it comes; it is then the shown message. No steps
+	/// are given for these messages, so no guide screen opens.
 	/// </summary>
 	public static void TryOpenGuide(string msg) {
 		if (PlayerPrefs.GetInt("Guide_" + msg) != 0) {
@@ -25,7 +26,6 @@ public class MyUIJson {
 		}
 		PlayerPrefs.SetInt("Guide_" + msg, 1);
 		PlayerPrefs.SetString("GuideMsg", msg);
-		UISystem.Instance.Open("UIGuide55", msg);
 	}
 
 	static string ReadFromStreamAssets(string jsonFilePath) {

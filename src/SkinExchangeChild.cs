@@ -25,7 +25,8 @@ public class SkinExchangeChild
 	private int _skinNo;
 
 	/// <summary>
-	/// Setting it makes this the entry GetData finds for the skin.
+	/// Setting it makes this the entry GetData finds for the skin, and takes the skin's fields from
+	/// the config's SkinExchangeChild table.
 	/// </summary>
 	public int skinNo
 	{
@@ -34,6 +35,15 @@ public class SkinExchangeChild
 		{
 			_skinNo = value;
 			entries[value] = this;
+			SkinExchangeChild row;
+			if (MyUIJson.config.SkinExchangeChild.TryGetValue(value.ToString(), out row))
+			{
+				type = row.type;
+				sortIndex = row.sortIndex;
+				pieceNum = row.pieceNum;
+				pieceNum_bo = row.pieceNum_bo;
+				desription = row.desription;
+			}
 		}
 	}
 

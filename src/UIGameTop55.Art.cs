@@ -5,19 +5,20 @@ using UnityEngine.UI;
 public partial class UIGameTop55
 {
 	/// <summary>
-	/// The bar's art comes from the role's top folder.
+	/// The bar's art for the current level.
 	/// </summary>
 	public void RefreshWz()
 	{
-		this.url = base.GetRoleBaseUrl() + "mc/top/";
 		this.RefreshCurrentHp();
 	}
 
 	/// <summary>
-	/// Each image takes its art for the current level: its name, then level % 3.
+	/// Each image takes its art for the current level from the role's top folder: its name, then
+	/// level % 3.
 	/// </summary>
 	public void RefreshCurrentHp()
 	{
+		this.url = base.GetRoleBaseUrl() + "mc/top/";
 		int level = GameController.GetInstance().PlayData.level;
 		for (int i = 0; i < this.arrImages.Count; i++)
 		{

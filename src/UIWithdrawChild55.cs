@@ -9,7 +9,7 @@ using TimeSpan = System.TimeSpan;
 
 public class UIWithdrawChild55 : UIBase {
 	private readonly string url = NetAddress.Url("order/addNum");
-	private readonly string tiXianUrl = NetAddress.Url("WithdrawalCash/list");
+	private readonly string tiXianUrl;
 
 	public LocalizationText gameName;
 	public Image coinBig;
@@ -113,12 +113,11 @@ public class UIWithdrawChild55 : UIBase {
 	}
 
 	/// <summary>
-	/// Hides the item's orders and forgets them.
+	/// Hides the item's orders, the nodes and the page's copies of them, and forgets them.
 	/// </summary>
 	public void HidOrderNodes() {
-		if (dicObjOrderData == null) { return; }
-		foreach (GameObject key in dicObjOrderData.Keys) {
-			key.SetActive(false);
+		foreach (Transform one in transform) {
+			if (one.name == "OrderNode") { one.gameObject.SetActive(false); }
 		}
 		dicObjOrderData = null;
 	}

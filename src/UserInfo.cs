@@ -29,11 +29,16 @@ public class UserInfo
 	}
 
 	/// <summary>
-	/// Applies the player's local language to the texts.
+	/// Applies the player's local language to the texts; with isRefresh the shown screens show it
+	/// at once.
 	/// </summary>
 	public void RefreshRb(bool isRefresh)
 	{
 		LocalizationManager.Instance.CurrentLanguage = localLanguage == ChineseLanguage.LANG_CODE ? new ChineseLanguage() : new LocalizationLanguage(localLanguage);
+		if (isRefresh)
+		{
+			UIManager.GetInstance().RefreshUI(string.Empty);
+		}
 	}
 }
 

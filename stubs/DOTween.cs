@@ -18,7 +18,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, InOutQuad }
+    public enum Ease { InOutQuad }
 
     public enum LoopType { Restart, Yoyo }
 
@@ -63,11 +63,7 @@ namespace DG.Tweening
         }
     }
 
-    public class Sequence : Tween
-    {
-        internal override void Begin() { }
-        internal override void Apply(float t) { }
-    }
+    public class Sequence { }
 
     public class Tweener : Tween
     {
@@ -79,20 +75,16 @@ namespace DG.Tweening
 
     public class Tweener<T> : Tweener
     {
-        private readonly DOGetter<T> getter;
         private readonly DOSetter<T> setter;
-        private readonly Func<T, T, float, T> lerp;
         private T from;
         private readonly T to;
         private bool hasFrom;
 
         internal Tweener(DOGetter<T> getter, DOSetter<T> setter, T to, float duration, Func<T, T, float, T> lerp)
         {
-            this.getter = getter;
             this.setter = setter;
             this.to = to;
             this.duration = duration;
-            this.lerp = lerp;
             begin = () => { if (!hasFrom) from = getter(); };
             apply = t => setter(lerp(from, this.to, t));
         }

@@ -1,6 +1,8 @@
-// Stand-in for the game's HTTP server, which is not here: it listens on 127.0.0.1 and keeps each
-// game's skins with their piece counts (num) and piece costs (curPro).
-//   /skin/getByGame  {"list":[gameId...]}        each asked game's skins; "2001" for an unknown game
+// Stand-in for the game's HTTP server, which is not here: it listens on 127.0.0.1, on the port of
+// the setting GAME_SERVER_URL that the game reaches it by, and keeps each game's skins with their
+// piece counts (num) and piece costs (curPro).
+//   /skin/getByGame  {"list":[gameId...]}        each asked game's skins; "2001" for an unknown game;
+//                                                no list asks for none
 //   /skin/exchange   {"skinNo":n}                spends the skin's cost in pieces; "2002" when short
 //   /skin/exchange   {"skinNo":n,"count":c}      grants c pieces; answers the new num
 using System;
@@ -22,8 +24,9 @@ public class GameServer : IDisposable
     public readonly Dictionary<int, List<Skin>> games = new Dictionary<int, List<Skin>>();
     private readonly HttpListener listener = new HttpListener();
 
-    public GameServer(int port)
+    public GameServer()
     {
+        int port = new Uri(Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:5085").Port;
         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         listener.Start();
         listener.BeginGetContext(OnRequest, null);
@@ -47,7 +50,7 @@ public class GameServer : IDisposable
     {
         if (path == "/skin/getByGame")
         {
-            var ids = body["list"].ToObject<List<int>>();
+            var ids = body["list"]?.ToObject<List<int>>() ?? new List<int>();
             if (ids.Any(id => !games.ContainsKey(id))) return new { code = "2001" };
             return new { code = "0000", data = new { list = ids.Select(id => new { gameId = id, skinArr = games[id] }) } };
         }

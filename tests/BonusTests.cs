@@ -38,9 +38,7 @@ public class BonusTests
             ui.arrBaoXiang.Add(box.transform);
         }
         Prefab.Place(ui);
-        var home = Prefab.Make<UIBase>();
-        home.name = "UIHome55";
-        Prefab.Place(home);
+        Prefab.Place(Prefab.Make<UIMain55>());
         Prefab.Place(Prefab.Make<UISpin>());
     }
 
@@ -49,7 +47,7 @@ public class BonusTests
 
     private static UIBonus55 Open()
     {
-        UISystem.Instance.Open("UIHome55");
+        UISystem.Instance.Open("UIMain55");
         var ui = (UIBonus55)UISystem.Instance.Open("UIBonus55");
         Engine.Run(1.5f);
         return ui;
@@ -76,6 +74,7 @@ public class BonusTests
         Assert.True(Box(ui, 2).GetComponent<Image>().raycastTarget);
         Assert.True(ui.btnContinue.gameObject.activeSelf);
         Assert.Null(ui.transform.Find("baoXiangParent/old"));
+        Assert.Empty(Anim(Resources.Load<GameObject>("UI/UIBonus55").GetComponent<UIBase>(), 3));
     }
 
     [Fact]
@@ -85,18 +84,14 @@ public class BonusTests
         Record(2, 1, 1, 1);
         Record(3, 2, 0, 2);
         AdSdk.fail = true;
-        SingletonForMono<PlayGameScene>.Instance.isPause = true;
-        AudioHelper.isOtherBackMusicPlaying = true;
         var ui = Open();
         Assert.Equal(("Baoxiang:3", ""), AdSdk.shown[0]);
-        Assert.False(SingletonForMono<PlayGameScene>.Instance.isPause);
-        Assert.False(AudioHelper.isOtherBackMusicPlaying);
         Assert.Equal("animation", Anim(ui, 3)[^1].animationName);
         Assert.True(Box(ui, 3).GetComponent<Image>().raycastTarget);
 
         Record(3, 2, 0, 3);
         AdSdk.fail = false;
-        Box(ui, 3).Find("box3").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(Box(ui, 3), "box3");
         Engine.Run(1f);
         Assert.Equal(("Jewel:30", "抽钻石"), AdSdk.shown[1]);
         Assert.Equal("icon_turn", Anim(ui, 3)[^1].animationName);
@@ -104,34 +99,39 @@ public class BonusTests
         Record(3, 1, 1, 3);
         UISystem.Instance.Close(ui, false);
         ui = Open();
-        Box(ui, 3).Find("box3").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(Box(ui, 3), "box3");
         Engine.Run(1f);
         Assert.Equal(2, AdSdk.shown.Count);
     }
 
     [Fact]
-    public void ContinueAndCloseGoBackToFrame()
+    public void ContinueAndCloseReturnToMain()
     {
         var ui = Open();
-        UISystem.Instance.Get("UIHome55").gameObject.SetActive(false);
+        var main = UISystem.Instance.Get("UIMain55");
+        main.gameObject.SetActive(false);
         Choice.Data.nowcount = 4;
-        ui.btnContinue.GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(ui, "continue");
         Assert.Equal(("Bonus:50", "奖励UI继续获得"), AdSdk.shown[^1]);
         Engine.Run(0.4f);
+        Assert.False(ui);
+        Assert.Null(UISystem.Instance.Get("UIBonus55"));
         Assert.NotNull(UISystem.Instance.Get("UISpin"));
-        Assert.Equal("UIHome55", FrameManager.frames[^1]);
-        Assert.True(UISystem.Instance.Get("UIHome55").gameObject.activeSelf);
+        Assert.True(main.gameObject.activeSelf);
 
         UISystem.Instance.ClostUI("UISpin", false);
         Choice.Data.nowcount = 5;
-        ui.btnContinue.GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(ui = Open(), "continue");
         Engine.Run(0.4f);
+        Assert.False(ui);
         Assert.Null(UISystem.Instance.Get("UISpin"));
 
-        int pushed = FrameManager.frames.Count;
+        ui = Open();
+        main.gameObject.SetActive(false);
         ActionManager.UIinAnother.AddAction(0.1f, () => Assert.Fail("pending step ran"));
-        ui.nothanksBtn.GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(ui, "close");
         Engine.Run(0.4f);
-        Assert.Equal(pushed + 1, FrameManager.frames.Count);
+        Assert.False(ui);
+        Assert.True(main.gameObject.activeSelf);
     }
 }

@@ -10,8 +10,9 @@ public class GameScreenTests
     {
         Engine.Reset();
         var game = Prefab.Make<UIGame55>("bg", "menuBtn", "liHua", "guide");
-        game.level = Prefab.Add<LocalizationText>(game, "level");
-        game.levelNext = Prefab.Add<LocalizationText>(game, "levelNext");
+        foreach (var name in new[] { "level", "levelNext" }) Prefab.Add<Text>(game, name).text = "?";
+        game.level = game.transform.Find("level").gameObject.AddComponent<LocalizationText>();
+        game.levelNext = game.transform.Find("levelNext").gameObject.AddComponent<LocalizationText>();
         game.menuBtn = game.transform.Find("menuBtn").gameObject;
         game.liHua = game.transform.Find("liHua").gameObject;
         game.firework = Prefab.Add<ParticleSystem>(game, "firework");
@@ -50,7 +51,7 @@ public class GameScreenTests
         return ui;
     }
 
-    private static void Click(UIBase ui, string name) => ui.transform.Find(name).GetComponent<Button>().onClick.Invoke();
+    private static string Level(UIGame55 ui) => ui.level.GetComponent<Text>().text + "/" + ui.levelNext.GetComponent<Text>().text;
 
     [Fact]
     public void EnterShowsLevelThemeArtAndButtons()
@@ -58,8 +59,8 @@ public class GameScreenTests
         PlayerPrefs.SetInt("coin", 40);
         var ui = Enter(7);
         Assert.Same(ui, UIGame55.Instance);
-        Assert.Equal("7", ui.level.Content);
-        Assert.Equal("8", ui.levelNext.Content);
+        Assert.Equal("7/8", Level(ui));
+        Assert.Equal("", Resources.Load<GameObject>("UI/UIGame55").GetComponent<UIGame55>().level.Content);
         Assert.Equal(3, GameController.GetInstance().currentTheme);
         Assert.Equal("Role/mc/guoguan/bg/IMG_WZ_1", ui.arrImages[0].sprite.name);
         Assert.Equal("Role/mc/guoguan/bg/IMG_WZ_" + (Util.GetDay() + 1), ui.arrImages[1].sprite.name);
@@ -71,7 +72,7 @@ public class GameScreenTests
         Assert.Equal(1, PlayerPrefs.GetInt("Guide5"));
         var top = UIManager.GetInstance().GetUI<UIGameTop55>();
         Assert.False(top.gameObject.activeSelf);
-        Assert.EndsWith("bar1", top.arrImages[0].sprite.name);
+        Assert.Equal("Role/mc/top/bar1", top.arrImages[0].sprite.name);
 
         ui.Close();
         ui = Enter(5);
@@ -89,21 +90,22 @@ public class GameScreenTests
     public void ButtonsSkipCloseAndClaim()
     {
         var ui = Enter(4);
-        Click(ui, "skipBtn");
+        Prefab.Click(ui, "skipBtn");
         Assert.False(ui);
+        Assert.Equal("Role/mc/top/bar2", UIManager.GetInstance().GetUI<UIGameTop55>().arrImages[0].sprite.name);
         var next = (UIGame55)UISystem.Instance.Get("Game");
-        Assert.Equal("5", next.level.Content);
         Assert.Equal(5, PlayerPrefs.GetInt("level"));
 
         Engine.Run(0.02f);
+        Assert.Equal("5/6", Level(next));
         int coins = PlayerProxy.GetCoin();
-        Click(next, "btnClaimNormal");
+        Prefab.Click(next, "btnClaimNormal");
         Assert.Equal(coins + 13, PlayerProxy.GetCoin());
         Assert.NotNull(UISystem.Instance.Get("UIGame2"));
         Assert.Contains(("game.leave", "showInsert.end"), TTTrackerProxy.flushed);
         Assert.Contains(("money.coin", "level-5"), TTTrackerProxy.flushed);
 
-        Click(next, "ClosenMenunBtn");
+        Prefab.Click(next, "ClosenMenunBtn");
         Assert.Null(UISystem.Instance.Get("Game"));
         Assert.NotNull(UISystem.Instance.Get("Menu"));
         Assert.StartsWith("[{\"zhuti\"", NetController.GetInstance().configs["guoguan.json"]);
@@ -117,10 +119,10 @@ public class GameScreenTests
         GameController.GetInstance().PlayData.level = 2;
         ui.OnOneMianOver();
         Assert.Equal(diamonds + 2, PlayerProxy.GetDiamond());
-        Assert.Equal("2", ui.level.Content);
         Assert.True(NetController.GetInstance().configs.ContainsKey("shuaxin.json"));
         Assert.True(ui.topNode.Find("star2/starOn").gameObject.activeSelf);
         Engine.Run(1.2f);
+        Assert.Equal("2/3", Level(ui));
         Assert.Equal(0f, ui.skipBtn.anchoredPosition.x, 3);
         Assert.Equal(1f, ui.topNode.Find("star2/starOn").localScale.x, 3);
 

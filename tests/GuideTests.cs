@@ -44,7 +44,6 @@ public class GuideTests
     [Fact]
     public void SevenStepsMoveTargetsAndAdvance()
     {
-        MyUIJson.config.language["applemenu"] = new language { English = "Tap" };
         var ui = Open();
         int stateBefore = CommonGuideManager.Instance().state;
         for (int step = 0; step < 7; step++)
@@ -55,7 +54,7 @@ public class GuideTests
             Assert.True(InputBlockerUI.Instance.gameObject.activeSelf);
             if (step == 0)
             {
-                Assert.Equal("Tap", ui.tipText.GetComponent<Text>().text);
+                Assert.Equal("Tap here for the menu.", ui.tipText.GetComponent<Text>().text);
                 Assert.Contains("\"new_guide1\":{\"guideHadGot\":true}", PlayerPrefs.GetString("ActiveState"));
                 Assert.Equal(1f, ui.transform.Find(Content.TrimEnd('/')).GetComponent<CanvasGroup>().alpha);
             }
@@ -91,7 +90,7 @@ public class GuideTests
         Assert.Equal(12f / 7f, ui.tipNode.localScale.x, 4);
         ui.tipNode.GetChild(0).GetComponent<Button>().onClick.Invoke();
         Engine.Run(0.6f);
-        Assert.Equal("slotmenu", ui.tipText.GetComponent<Text>().text);
+        Assert.Equal("Play the slots here.", ui.tipText.GetComponent<Text>().text);
         Assert.Equal(1f, ui.tipNode.localScale.x);
     }
 

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using WXB;
 using Xunit;
 
-public class LoadingTests
+public class LoadingTests : System.IDisposable
 {
     public LoadingTests()
     {
@@ -20,6 +20,8 @@ public class LoadingTests
         Prefab.Place(ui);
     }
 
+    public void Dispose() => LocalizationManager.Instance.CurrentLanguage = new ChineseLanguage();
+
     private static UILoading55 Start()
     {
         new GameObject("GameStart").AddComponent<GameStart>();
@@ -35,7 +37,6 @@ public class LoadingTests
         Assert.True(ui.agreeNode.activeSelf);
         Assert.Equal("100%", ui.progressText.text);
         Assert.Equal(1f, ui.progress.fillAmount);
-        Assert.Equal(1, PlayerPrefs.GetInt("sound"));
     }
 
     [Fact]
@@ -59,13 +60,14 @@ public class LoadingTests
     }
 
     [Theory]
-    [InlineData("zh-Hans", "https://d1.policy-host.example/files/h5_policy_file/terms.html")]
+    [InlineData(ChineseLanguage.LANG_CODE, "https://d1.policy-host.example/files/h5_policy_file/terms.html")]
     [InlineData("jp", "https://d1.policy-host.example/files/h5_policy_file/new_antisample.html?key=")]
-    [InlineData("en", "https://d1.policy-host.example/files/h5_policy_file/new_antisample.html?key=")]
-    public void PrivacyLinkFollowsDeviceLanguage(string region, string url)
+    public void PrivacyLinkFollowsLanguageRegion(string language, string url)
     {
         var ui = Start();
-        MyUIJson.config.language["deviceLanguageCode"].English = region;
+        MyUIJson.config.language["deviceLanguageCode"].English = "zh-Hans";
+        UserInfo.mySelf.localLanguage = language;
+        UserInfo.mySelf.RefreshRb(false);
         ui.xieYiText.OnClick(new Text_Node { Text = "{XieYi}" });
         Assert.Equal(url, Application.lastOpenedUrl);
     }

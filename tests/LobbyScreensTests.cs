@@ -8,7 +8,11 @@ using Xunit;
 
 public class LobbyScreensTests
 {
-    public LobbyScreensTests() => Engine.Reset();
+    public LobbyScreensTests()
+    {
+        Engine.Reset();
+        MyUIJson.Init();
+    }
 
     [Fact]
     public void GuideBirdFollowsNextTowerAndSkipsToGame()
@@ -29,12 +33,13 @@ public class LobbyScreensTests
         Assert.Equal((9, 4, ""), LogicSocket.Instance.sent[0]);
         Engine.Run(0.02f);
         Assert.Equal(new Vector3(100f, -120f, 0f), ui.hand.transform.localPosition);
-        Assert.True(new Vector3(-10.6f, 4.5f, 0f) == ui.transform.Find("niaoNode").localPosition);
+        Assert.Equal(-10.6f, ui.transform.Find("niaoNode").localPosition.x, 4);
+        Assert.Equal(4.5f, ui.transform.Find("niaoNode").localPosition.y, 4);
 
-        ui.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(ui, "closeButton");
         Assert.Single(LogicSocket.Instance.sent);
         DefaultSlotList.currentSlotId = 7;
-        ui.transform.Find("skipButton").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(ui, "skipButton");
         Assert.Equal(2, LogicSocket.Instance.sent.Count);
         Assert.Equal("Slot7", SceneManager.lastLoaded);
     }
@@ -49,14 +54,14 @@ public class LobbyScreensTests
 
         var third = UISystem.Instance.Open("UIInstructions55", 3);
         Engine.Run(0.02f);
-        third.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(third, "closeButton");
         Assert.True(third.gameObject.activeSelf);
-        Assert.Equal("Text74011", third.transform.Find("luckyMatch/rect/btnThird/Text").GetComponent<Text>().text);
+        Assert.Equal("Lucky match", third.transform.Find("luckyMatch/rect/btnThird/Text").GetComponent<Text>().text);
 
         UISystem.Instance.Close(third, false);
         var first = UISystem.Instance.Open("UIInstructions55", "1");
         Engine.Run(0.02f);
-        first.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(first, "closeButton");
         Assert.False(first.gameObject.activeSelf);
         Assert.Same(first, UISystem.Instance.Get("UIInstructions55"));
     }
@@ -81,7 +86,7 @@ public class LobbyScreensTests
 
         var main = UISystem.Instance.Open("UIMain55");
         Engine.Run(0.02f);
-        main.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
+        Prefab.Click(main, "closeButton");
         Assert.True(LobbyController.Instance.btnStart.activeSelf);
         Assert.True(main.transform.Find("wz1/ani").gameObject.activeSelf);
         Assert.False(main.transform.Find("wz0/ani").gameObject.activeSelf);

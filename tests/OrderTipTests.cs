@@ -38,12 +38,12 @@ public class OrderTipTests
     [Fact]
     public void InitShowsAmountTimeAndTitle()
     {
-        var ui = Open("orderTitle", false);
+        var ui = Open("SkinChipContent", false);
         Assert.Equal("+1.5K", ui.willGetText.text);
         Assert.Equal("-01:02:05", ui.orderTime.text);
         Assert.Equal("coin", ui.moneyIcon.sprite.name);
-        Assert.Equal("orderTitle", ui.ordetTip.dictText["0"]);
-        Assert.Equal("Mega order", Title(ui));
+        Assert.Equal("SkinChipContent", ui.ordetTip.dictText["0"]);
+        Assert.Equal("Collect pieces to exchange skins.", Title(ui));
         Assert.Equal("Beat the boss", Title(Open("noSuchKey", false)));
         Assert.Equal("Beat the boss", Title(Open("", false)));
     }
@@ -53,14 +53,14 @@ public class OrderTipTests
     {
         var avg = Singleton<GameCore>.GetInstance().Avg;
         avg.text = "kept";
-        var ui = Open("orderTitle", true);
+        var ui = Open("SkinChipContent", true);
         ui.GetComponentInChildren<Button>().onClick.Invoke();
         Assert.True(avg.IsActive());
         Assert.Equal("", avg.text);
         Assert.False(ui);
 
         avg.text = "kept";
-        Open("orderTitle", true).GetComponentInChildren<Button>().onClick.Invoke();
+        Open("SkinChipContent", true).GetComponentInChildren<Button>().onClick.Invoke();
         Assert.Equal("kept", avg.text);
     }
 
@@ -69,8 +69,8 @@ public class OrderTipTests
     {
         object jumped = null;
         StableEvent.AddListener("JumpEvent/JumpInWin", arg => jumped = arg);
-        var ui = Open("orderTitle", false);
-        ui.transform.Find("detail").GetComponent<Button>().onClick.Invoke();
+        var ui = Open("SkinChipContent", false);
+        Prefab.Click(ui, "detail");
         Assert.Equal("MegaUrgentOrders", jumped);
         Assert.False(ui);
         Assert.Null(UISystem.Instance.Get("UIOrderTip55"));

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Builds a screen's prefab from child paths, as the engine's asset would hold it.
@@ -32,4 +35,21 @@ static class Prefab
     }
 
     public static C Add<C>(Component root, string path) where C : Component => Child(root.transform, path).AddComponent<C>();
+
+    /// <summary>Gives each public field declared by the component's class a child of its name.</summary>
+    public static void Fill(Component c)
+    {
+        foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+        {
+            var child = Child(c.transform, f.Name);
+            if (f.FieldType == typeof(LocalizationText)) child.AddComponent<Text>();
+            f.SetValue(c, f.FieldType == typeof(GameObject) ? child
+                : f.FieldType == typeof(List<GameObject>) ? new List<GameObject> { Child(c.transform, f.Name + "0") }
+                : f.FieldType == typeof(Transform) ? child.transform
+                : child.AddComponent(f.FieldType));
+        }
+    }
+
+    /// <summary>A click on the button at the path.</summary>
+    public static void Click(Component root, string path) => root.transform.Find(path).GetComponent<Button>().onClick.Invoke();
 }

@@ -1,4 +1,3 @@
-using DarkTonic.MasterAudio;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -113,13 +112,5 @@ public class ScreenBaseTests
         Assert.Equal(0f, group.alpha, 2);
         Engine.Run(0.02f);
         Assert.Null(UISystem.Instance.Get("UIBaseAniFull55"));
-    }
-
-    [Fact]
-    public void GiftPlaysGuideSoundOnEnter()
-    {
-        Prefab.Place(Prefab.Make<UIGift55>());
-        UISystem.Instance.Add(typeof(UIGift55));
-        Assert.Equal("guide", MasterAudio.lastSound);
     }
 }

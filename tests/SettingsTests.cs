@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class SettingsTests
+public class SettingsTests : System.IDisposable
 {
     public SettingsTests()
     {
@@ -16,7 +16,7 @@ public class SettingsTests
         UserInfo.mySelf.gameAddress.supportLanguages = new List<SupportLanguage>
         {
             new SupportLanguage { Code = ChineseLanguage.LANG_CODE, Timezone = "UTC+08:00" },
-            new SupportLanguage { Code = "en", Timezone = "UTC+00:00" }
+            new SupportLanguage { Code = "jp", Timezone = "UTC+09:00" }
         };
         var ui = Prefab.Make<UISet55>("soundBtn/on", "soundBtn/off", "musicBtn/on", "musicBtn/off", "zdBtn/zh", "zdBtn/other");
         ui.soundBtn = ui.transform.Find("soundBtn");
@@ -26,6 +26,8 @@ public class SettingsTests
         Prefab.Place(ui);
     }
 
+    public void Dispose() => LocalizationManager.Instance.CurrentLanguage = new ChineseLanguage();
+
     private static UISet55 Open()
     {
         var ui = (UISet55)UISystem.Instance.Open("UISet55");
@@ -33,9 +35,13 @@ public class SettingsTests
         return ui;
     }
 
-    private static void Click(UIBase ui, string name) => ui.transform.Find(name).GetComponent<Button>().onClick.Invoke();
-
     private static bool Off(Transform btn) => btn.GetChild(1).gameObject.activeSelf;
+
+    private static bool Plays(string effect)
+    {
+        AudioControl.Instance().PlaySfx(effect);
+        return MasterAudio.lastSound == effect;
+    }
 
     [Fact]
     public void EnterShowsLanguageAndSavedSwitches()
@@ -43,9 +49,11 @@ public class SettingsTests
         Cfg.I.SetInt("hasMusic", 0);
         var ui = Open();
         Assert.True(ui.zdBtn.GetChild(0).gameObject.activeSelf);
-        Assert.False(ui.zdBtn.GetChild(1).gameObject.activeSelf);
+        Assert.False(Off(ui.zdBtn));
         Assert.True(Off(ui.musicBtn));
         Assert.False(Off(ui.soundBtn));
+        AudioManager.Instance.PlayBgm("restart");
+        Assert.NotEqual("restart", MasterAudio.lastSound);
 
         ui.Close();
         UserInfo.mySelf.gameAddress.supportLanguages.RemoveAt(1);
@@ -56,17 +64,17 @@ public class SettingsTests
     public void SoundAndMusicToggleAndSave()
     {
         var ui = Open();
-        Click(ui, "sound");
-        Assert.True(AudioManager.Instance.isMute);
+        Prefab.Click(ui, "sound");
+        Assert.False(Plays("off"));
         Assert.True(Off(ui.soundBtn));
         Assert.Contains("\"hasVoice\":\"0\"", PlayerPrefs.GetString("Cfg"));
-        Click(ui, "sound");
+        Prefab.Click(ui, "sound");
+        Assert.True(Plays("on"));
         Assert.False(Off(ui.soundBtn));
 
-        Click(ui, "music");
-        Assert.True(AudioManager.Instance.isMuteBGM);
+        Prefab.Click(ui, "music");
         Assert.True(Off(ui.musicBtn));
-        Click(ui, "music");
+        Prefab.Click(ui, "music");
         Assert.False(Off(ui.musicBtn));
         Assert.Equal("bgm_as_exchange", MasterAudio.lastSound);
         Assert.Equal("bgm_as_exchange", AudioManager.Instance.clubBgmName);
@@ -77,29 +85,31 @@ public class SettingsTests
     public void ZdSwitchesToFirstOtherLanguage()
     {
         var ui = Open();
-        Click(ui, "zd");
-        Assert.Equal("en", UserInfo.mySelf.localLanguage);
-        Assert.Equal("UTC+00:00", NetTime.Instance.tz);
-        Assert.Equal("en", Cfg.I.GetString(GameDefine.LAN_KEY));
-        Assert.False(LocalizationManager.Instance.CurrentLanguage is ChineseLanguage);
+        Prefab.Click(ui, "zd");
+        Assert.True(Off(ui.zdBtn));
+        Assert.Equal("jp", Cfg.I.GetString(GameDefine.LAN_KEY));
+        Assert.Equal("UTC+09:00", NetTime.Instance.tz);
+        Assert.Equal("ピースを集めてスキンと交換しよう。", ui.Language("SkinChipContent"));
     }
 
     [Fact]
     public void RecoveryResetsAndKeepsChinese()
     {
         var ui = Open();
-        Click(ui, "sound");
+        Prefab.Click(ui, "sound");
+        Prefab.Click(ui, "music");
         NetTime.Instance.tz = "UTC+00:00";
-        Click(ui, "recovery");
-        Assert.Equal(1, Cfg.I.GetInt("hasVoice"));
+        Prefab.Click(ui, "recovery");
+        Assert.False(Off(ui.soundBtn));
+        Assert.False(Off(ui.musicBtn));
+        Assert.True(Plays("back"));
         Assert.Equal(ChineseLanguage.LANG_CODE, Cfg.I.GetString(GameDefine.LAN_KEY));
         Assert.Equal("UTC+08:00", NetTime.Instance.tz);
-        Assert.True(LocalizationManager.Instance.CurrentLanguage is ChineseLanguage);
 
-        Click(ui, "zd");
-        Click(ui, "recovery");
+        Prefab.Click(ui, "zd");
+        Prefab.Click(ui, "recovery");
         Assert.Equal("", Cfg.I.GetString(GameDefine.LAN_KEY));
-        Assert.Equal("en", UserInfo.mySelf.localLanguage);
+        Assert.True(Off(ui.zdBtn));
     }
 
     [Fact]
@@ -109,9 +119,9 @@ public class SettingsTests
         help.name = "UIHelp55";
         Prefab.Place(help);
         var ui = Open();
-        Click(ui, "help");
+        Prefab.Click(ui, "help");
         Assert.True(UIWindowController.instance.myWindowDic.ContainsKey("Help55"));
-        Click(ui, "bt_close");
+        Prefab.Click(ui, "bt_close");
         Assert.False(ui);
         Assert.Null(UISystem.Instance.Get("UISet55"));
     }
@@ -127,7 +137,7 @@ public class SettingsTests
         var ui = UISystem.Instance.Open("UISkinRules55");
         Assert.Equal("Collect pieces to exchange skins.", ((UISkinRules55)ui).contentText.text);
         Engine.Run(0.02f);
-        Click(ui, "close");
+        Prefab.Click(ui, "close");
         Assert.Equal(0, UIPageColtroller.Instance.hiddenHomeTime);
         Assert.False(ui);
 
@@ -137,7 +147,7 @@ public class SettingsTests
         UISystem.Instance.Open("UIInlayInGame55");
         ui = UISystem.Instance.Open("UISkinRules55");
         Engine.Run(0.02f);
-        Click(ui, "close");
+        Prefab.Click(ui, "close");
         Assert.InRange(NetTime.Instance.GetNowTimeByDateTime() - UIPageColtroller.Instance.hiddenHomeTime, 0, 2);
     }
 }

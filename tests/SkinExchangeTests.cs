@@ -20,17 +20,16 @@ public class SkinExchangeTests : IDisposable
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
         free.Stop();
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
-        server = new GameServer(port);
+        server = new GameServer();
         server.games[1] = new List<GameServer.Skin> { Skin(101, 5, 10), Skin(150, 12, 30), Skin(201, 40, 30) };
-        server.games[2] = new List<GameServer.Skin> { Skin(300, 0, 10) };
+        server.games[2] = new List<GameServer.Skin> { Skin(300, 12, 10) };
         server.games[3] = new List<GameServer.Skin>();
         server.games[4] = new List<GameServer.Skin>();
         MyJson.Init();
         MyUIJson.Init();
-        MyUIJson.config.language["skin201"] = new language { English = "Red coat" };
-        MyUIJson.config.language["rewardNotice"] = new language { English = "gainPiecesNum of skinName" };
         Controllers.itemController.skins.Clear();
         Controllers.itemController.skins[201] = new SkinItem { skin = { key = "skin201" }, localData = new SkinChildData { skinNo = 201 } };
+        Controllers.itemController.skins[300] = new SkinItem { skin = { key = "skin300" }, localData = new SkinChildData { skinNo = 300, skinLock = 1 } };
         UserInfo.mySelf.exchangedSkins.Clear();
 
         var page = Prefab.Make<UISkinExchange55>("pageParent");
@@ -105,23 +104,26 @@ public class SkinExchangeTests : IDisposable
     }
 
     private static UISkinExchangeChild55 Slot(UIBase page, int game, int slot) => page.transform.Find($"pageParent/Game{game}/slot{slot}").GetComponent<UISkinExchangeChild55>();
-    private static void Click(Transform t, string path) => t.Find(path).GetComponent<Button>().onClick.Invoke();
 
     [Fact]
-    public void PageShowsEachGamesItemsOrEmptyOnError()
+    public void PageShowsItemsInTableOrderOrEmpty()
     {
         var page = Open();
-        Assert.Equal("12/30", Slot(page, 1, 0).progressText.text);
-        Assert.Equal("40/30", Slot(page, 1, 1).progressText.text);
-        Assert.Equal(0.4f, Slot(page, 1, 0).progress.fillAmount, 3);
-        Assert.Equal("0/10", Slot(page, 2, 0).progressText.text);
+        Assert.Equal("40/30", Slot(page, 1, 0).progressText.text);
+        Assert.Equal("Red coat", Slot(page, 1, 0).title.GetComponent<Text>().text);
+        Assert.Equal("12/30", Slot(page, 1, 1).progressText.text);
+        Assert.Equal(0.4f, Slot(page, 1, 1).progress.fillAmount, 3);
+        Assert.Equal("12/10", Slot(page, 2, 0).progressText.text);
         Assert.Equal("bg1", page.gameBg.sprite.name);
-        Assert.Equal("Red coat", Slot(page, 1, 1).title.GetComponent<Text>().text);
 
         page.Close();
         server.games.Remove(4);
         page = Open();
         Assert.Equal("", Slot(page, 1, 0).progressText.text);
+
+        page.Close();
+        MyJson.config.collection[1].gameId.Clear();
+        Assert.False(Open().pageParent.Find("Game1").gameObject.activeSelf);
     }
 
     [Fact]
@@ -133,14 +135,14 @@ public class SkinExchangeTests : IDisposable
         Assert.Equal("commonly", Btn("ElseGameBtn").GetChild(0).GetComponent<Image>().sprite.name);
         Assert.Equal("New", Btn("NewGameBtn").Find("Btn/Red/Num").GetComponent<Text>().text);
         Assert.Equal("20", Btn("HotGameBtn").Find("Btn/Red/Num").GetComponent<Text>().text);
-        Click(page.btnParent, "PickGameBtn");
+        Prefab.Click(page.btnParent, "PickGameBtn");
         Assert.Equal("i1", Btn("ElseGameBtn").GetChild(0).name);
-        Click(page.btnParent, "HotGameBtn");
+        Prefab.Click(page.btnParent, "HotGameBtn");
         Assert.Equal("i0", Btn("ElseGameBtn").GetChild(0).name);
 
         object navbar = "none";
         StableEvent.AddListener("Navbar/RefreshView", arg => navbar = arg);
-        Click(page.transform, "close");
+        Prefab.Click(page.transform, "close");
         Assert.Null(navbar);
         Assert.False(page);
     }
@@ -151,46 +153,46 @@ public class SkinExchangeTests : IDisposable
         var page = Open();
         object jumped = null;
         StableEvent.AddListener("JumpEvent/JumpInWin", arg => jumped = arg);
-        Click(Slot(page, 1, 0).transform, "btn_claim");
+        Prefab.Click(Slot(page, 1, 1), "btn_claim");
         Assert.Equal("miniGameScene/0", jumped);
         Assert.Contains("skin", LocalNotificationController.Instance.scheduled);
 
-        Click(Slot(page, 1, 1).transform, "btn_claim");
+        Prefab.Click(Slot(page, 1, 0), "btn_claim");
         Assert.NotNull(UISystem.Instance.Get("UISkinUnlock55"));
         Assert.Null(UISystem.Instance.Get("UIMorePieces55"));
 
         ((SkinChildData)Controllers.itemController.skins[201].localData).unlockTime = 1;
-        Click(Slot(page, 1, 1).transform, "btn_claim");
+        Prefab.Click(Slot(page, 1, 0), "btn_claim");
         Until(() => UISystem.Instance.Get("UIMorePieces55") != null);
         Assert.Equal(10, server.games[1][2].num);
-        Assert.Equal("0", ((UIMorePieces55)UISystem.Instance.Get("UIMorePieces55")).debrisText.text);
+        var popup = (UIMorePieces55)UISystem.Instance.Get("UIMorePieces55");
+        Assert.Equal("2 pieces of Red coat", popup.titleText.text);
+        Assert.Equal("5", popup.debrisText.text);
     }
 
     [Fact]
-    public void PiecesPopupGrantsThroughServerAndReopens()
+    public void TypeThreePiecesPopupGrantsTableCount()
     {
-        var entry = new SkinExchangeChild { skinNo = 201, num = 40, type = 3, pieceNum = 4, pieceNum_bo = 8 };
-        bool refreshed = false;
-        var popup = (UIMorePieces55)UIWindowController.instance.OpenWindow(UIWindowName.UIMorePieces55, (Action)(() => refreshed = true), entry);
-        Assert.Equal("4 of Red coat", popup.titleText.text);
+        var page = Open();
+        Prefab.Click(Slot(page, 2, 0), "btn_claim");
+        Until(() => UISystem.Instance.Get("UIMorePieces55") != null);
+        var popup = (UIMorePieces55)UISystem.Instance.Get("UIMorePieces55");
+        Assert.Equal("4 pieces of Gold crown", popup.titleText.text);
         Assert.Equal("8", popup.debrisText.text);
 
         Engine.Run(0.02f);
-        Click(popup.transform, "reward_confirm_btn");
+        Prefab.Click(popup, "reward_confirm_btn");
         Until(() => !popup);
-        Assert.Equal(44, server.games[1][2].num);
-        Assert.Equal(44, SkinExchangeChild.GetData(201).num);
-        Assert.True(refreshed);
-        var fresh = (UIMorePieces55)UISystem.Instance.Get("UIMorePieces55");
-        Assert.NotNull(fresh);
+        Assert.Equal(6, server.games[2][0].num);
+        Assert.Equal("6/10", Slot(page, 2, 0).progressText.text);
+        Assert.NotNull(UISystem.Instance.Get("UIMorePieces55"));
 
-        var nothing = (UIMorePieces55)UIWindowController.instance.OpenWindow(UIWindowName.UIMorePieces55, null, new SkinExchangeChild { skinNo = 150, type = 3 });
+        var nothing = (UIMorePieces55)UIWindowController.instance.OpenWindow(UIWindowName.UIMorePieces55, null, new SkinExchangeChild { skinNo = 999, type = 3 });
         Engine.Run(0.02f);
-        Click(nothing.transform, "reward_confirm_btn");
+        Prefab.Click(nothing, "reward_confirm_btn");
         Engine.Run(6f);
         Assert.True(nothing);
-        Assert.Equal(12, server.games[1][1].num);
-        Click(nothing.transform, "reward_close_btn");
+        Prefab.Click(nothing, "reward_close_btn");
         Engine.Run(4.8f);
         Assert.True(nothing);
         Engine.Run(0.2f);

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,7 +21,7 @@ public class WithdrawTests
         foreach (var cost in Costs)
         {
             var item = Prefab.Add<UIWithdrawChild55>(page, cost);
-            Fill(item);
+            Prefab.Fill(item);
             foreach (var path in new[] { "TopOne/SkinName", "CoinGaret/Need/NeedDia", "OrderNode/OrederRed/Der/DerTitle/Kaijiang", "OrderNode/OrederRed/Der/DerTimer/count" })
                 Prefab.Add<Text>(item, path);
             foreach (var path in new[] { "TopZi/OneOn", "TopZi/TwoDi", "TopZi/TwoDiOn", "OrderNode/OrederYellow", "OrderNode/OrederGreen", "OrderNode/OrederGay", "OrderNode/boom" })
@@ -40,23 +38,7 @@ public class WithdrawTests
         foreach (var name in new[] { "UIGuide55", "UIWithceangImg55", "UIWithdrawImg55" }) { var other = Prefab.Make<UIBase>(); other.name = name; Prefab.Place(other); }
     }
 
-    /// <summary>Gives each field of the item a child of its name.</summary>
-    private static void Fill(UIWithdrawChild55 item)
-    {
-        foreach (var f in typeof(UIWithdrawChild55).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-        {
-            object value = f.FieldType == typeof(Text) ? Prefab.Add<Text>(item, f.Name)
-                : f.FieldType == typeof(Image) ? Prefab.Add<Image>(item, f.Name)
-                : f.FieldType == typeof(LocalizationText) ? Prefab.Add<Text>(item, f.Name).gameObject.AddComponent<LocalizationText>()
-                : f.FieldType == typeof(Transform) ? Prefab.Child(item.transform, f.Name).transform
-                : f.FieldType == typeof(GameObject) ? Prefab.Child(item.transform, f.Name)
-                : (object)new List<GameObject> { Prefab.Child(item.transform, f.Name + "0") };
-            f.SetValue(item, value);
-        }
-    }
-
     private static UIWithdraw55 Open() => (UIWithdraw55)UISystem.Instance.Open("UIWithdraw55");
-    private static void Click(Transform t, string path) => t.Find(path).GetComponent<Button>().onClick.Invoke();
     private static bool Shown(Transform t, string path) => t.Find(path).gameObject.activeSelf;
 
     [Fact]
@@ -100,22 +82,23 @@ public class WithdrawTests
     {
         var page = Open();
         Engine.Run(0.05f);
-        Click(page.transform, "btnLeft");
-        Assert.Null(UISystem.Instance.Get("UIGuide55"));
-        Click(page.transform, "btnRight");
+        Prefab.Click(page.transform, "btnLeft");
+        Assert.False(PlayerPrefs.HasKey("GuideMsg"));
+        Prefab.Click(page.transform, "btnRight");
         Assert.Equal("钻石", page.transform.Find("CostOne").GetComponent<UIWithdrawChild55>().gameName.Key);
         Assert.False(Shown(page.transform, "CostTwo"));
         Assert.Equal("shop2", page.transform.Find("GameBg").GetComponent<Image>().sprite.name);
-        Assert.NotNull(UISystem.Instance.Get("UIGuide55"));
-        Click(page.transform, "btnRight");
+        Assert.Equal(1, PlayerPrefs.GetInt("Guide_GetSkinSelectQH"));
+        Assert.False(GuideManager.CheckGuide(true));
+        Prefab.Click(page.transform, "btnRight");
         Assert.Equal("钻石", page.transform.Find("CostOne").GetComponent<UIWithdrawChild55>().gameName.Key);
 
-        Click(page.transform, "去游戏");
+        Prefab.Click(page.transform, "去游戏");
         Assert.Equal(NetAddress.Url("/skin/getByGame"), Application.lastOpenedUrl);
         Assert.Equal(5, PlayerPrefs.GetInt("GuideCount"));
         Assert.Equal("GuideGH", PlayerPrefs.GetString("GuideMsg"));
-        Assert.False(Shown(page.transform, "CostOne/OrderNode"));
-        Click(page.transform, "close");
+        Assert.DoesNotContain(page.transform.Find("CostOne").Cast<Transform>(), t => t.name == "OrderNode" && t.gameObject.activeSelf);
+        Prefab.Click(page.transform, "close");
         Assert.Null(UISystem.Instance.Get("UIWithdraw55"));
     }
 
@@ -129,23 +112,24 @@ public class WithdrawTests
         Assert.False(child.arrYellow[0].activeSelf);
         child.arrGray[0].SetActive(true);
         child.arrYellow[0].SetActive(true);
-        Click(item, "btnQinQiu");
+        Prefab.Click(item, "btnQinQiu");
         Engine.Run(0.3f);
         Assert.Equal("157", PlayerPrefs.GetString("DrawBar1"));
         Assert.Equal("120", PlayerPrefs.GetString("Cash"));
         Assert.Equal(("001_001", "001"), AdSdk.shown[0]);
         Assert.False(item.parent.GetComponent<UIWithdraw55>().hasQingQiuAd);
         PlayerPrefs.SetString("LevelExchange", "1");
-        Click(item, "btnChange");
+        Prefab.Click(item, "btnChange");
         Engine.Run(0.3f);
         Assert.Equal("001_003", AdSdk.shown[1].placement);
 
-        Click(item, "btnLingQu");
+        Prefab.Click(item, "btnLingQu");
         Assert.NotNull(UISystem.Instance.Get("UIWithceangImg55"));
+        Assert.False(GuideManager.CheckGuide(true));
         UIData.runData.depositList.AddRange(new[] { new insertData(), new insertData() });
-        Click(item, "btnLingQu");
+        Prefab.Click(item, "btnLingQu");
         Assert.Equal(NetAddress.Url("order/addNum"), Application.lastOpenedUrl);
-        Click(item, "btnWillGet");
+        Prefab.Click(item, "btnWillGet");
         Assert.NotNull(UISystem.Instance.Get("UIWithdrawImg55"));
     }
 }

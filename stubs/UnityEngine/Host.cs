@@ -41,7 +41,6 @@ namespace UnityEngine
         WindowsPlayer,
         WindowsEditor,
         LinuxPlayer,
-        IPhonePlayer,
         Android
     }
 
@@ -97,8 +96,7 @@ namespace UnityEngine
 
     public class AndroidJavaProxy
     {
-        public readonly string javaInterface;
-        public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
+        public AndroidJavaProxy(string javaInterface) { }
     }
 
     public class Sprite : Object { }
@@ -108,7 +106,6 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public int sortingOrder;
-        public string sortingLayerName;
     }
 
     public class CanvasGroup : Behaviour

@@ -28,7 +28,6 @@ namespace UnityEngine.Networking
 
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
         public string error { get; private set; }
-        public bool isDone => task != null && task.IsCompleted;
 
         private UnityWebRequest(string url, string body, string contentType)
         {

@@ -46,7 +46,8 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
 
-        /// <summary>A deep copy of the hierarchy; references inside it point at the copies.</summary>
+        /// <summary>A copy of the hierarchy: new components whose field initialisers have run take the
+        /// original's serialized fields, with references inside the hierarchy pointing at the copies.</summary>
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -54,31 +55,45 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = source.CloneTree(map);
             foreach (var pair in map.ToList())
-                if (pair.Value is Component c && !(c is Transform)) Remap(c, map);
+                if (pair.Value is Component c && !(c is Transform)) CopySerialized(pair.Key, c, map);
             if (parent != null) copy.transform.SetParent(parent, worldPositionStays);
             foreach (var c in copy.GetComponentsInChildren<Component>(true).ToList()) Engine.Added(c);
             return (T)map[original];
         }
 
-        private static void Remap(Component c, Dictionary<Object, Object> map)
+        /// <summary>Unity serializes public fields that are not readonly, of serializable types.</summary>
+        private static void CopySerialized(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type type = c.GetType(); type != typeof(Component); type = type.BaseType)
-                foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    object value = f.GetValue(c);
-                    if (value is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
-                    else if (value is UnityEventBase) f.SetValue(c, Activator.CreateInstance(value.GetType()));
-                    else if (value is IList list && !(value is string) && list.Cast<object>().Any(e => e is Object))
-                    {
-                        IList copy = value is Array arr ? (IList)arr.Clone() : (IList)Activator.CreateInstance(value.GetType());
-                        for (int i = 0; i < list.Count; i++)
-                        {
-                            object e = list[i] is Object eo && map.TryGetValue(eo, out var me) ? me : list[i];
-                            if (copy is Array) copy[i] = e; else copy.Add(e);
-                        }
-                        f.SetValue(c, copy);
-                    }
-                }
+            for (Type type = from.GetType(); type != typeof(Component) && type != typeof(object); type = type.BaseType)
+                foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly && Serializable(f.FieldType)) f.SetValue(to, Copy(f.GetValue(from), map));
+        }
+
+        private static bool Serializable(Type t) =>
+            t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+            || (t.IsArray ? Serializable(t.GetElementType())
+                : t.IsGenericType ? t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0])
+                : t.IsDefined(typeof(SerializableAttribute), false) && !typeof(UnityEventBase).IsAssignableFrom(t));
+
+        private static object Copy(object value, Dictionary<Object, Object> map)
+        {
+            switch (value)
+            {
+                case null: case string _: case ValueType _: return value;
+                case Object o: return map.TryGetValue(o, out var mapped) ? mapped : o;
+                case Array array:
+                    var copyArray = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
+                    for (int i = 0; i < array.Length; i++) copyArray.SetValue(Copy(array.GetValue(i), map), i);
+                    return copyArray;
+                case IList list:
+                    var copyList = (IList)Activator.CreateInstance(list.GetType());
+                    foreach (var e in list) copyList.Add(Copy(e, map));
+                    return copyList;
+                default:
+                    var copy = Activator.CreateInstance(value.GetType(), true);
+                    CopySerialized(value, copy, map);
+                    return copy;
+            }
         }
     }
 
@@ -88,12 +103,11 @@ namespace UnityEngine
         internal bool isAsset;
         private bool active = true;
 
-        public GameObject(string name, params Type[] types)
+        public GameObject(string name)
         {
             this.name = name;
             components.Add(new RectTransform { gameObject = this });
             Engine.objects.Add(this);
-            foreach (var t in types) AddComponent(t);
         }
 
         public Transform transform => (Transform)components[0];
@@ -159,9 +173,8 @@ namespace UnityEngine
             map[from] = to;
             foreach (var c in components.Skip(1))
             {
-                var cc = (Component)c.Clone();
+                var cc = (Component)Activator.CreateInstance(c.GetType(), true);
                 cc.gameObject = copy;
-                if (cc is MonoBehaviour mb) mb.started = false;
                 copy.components.Add(cc);
                 map[c] = cc;
             }

@@ -45,12 +45,7 @@ namespace UnityEngine.UI
         public Graphic targetGraphic;
     }
 
-    public class InputField : MonoBehaviour
-    {
-        public string text = "";
-    }
-
-    public class GraphicRaycaster : Behaviour { }
+    public class InputField : MonoBehaviour { }
 
     public static class LayoutRebuilder
     {
