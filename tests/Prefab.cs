@@ -41,6 +41,7 @@ static class Prefab
     {
         foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
+            if (f.IsInitOnly) continue;
             var child = Child(c.transform, f.Name);
             if (f.FieldType == typeof(LocalizationText)) child.AddComponent<Text>();
             f.SetValue(c, f.FieldType == typeof(GameObject) ? child

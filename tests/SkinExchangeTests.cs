@@ -46,21 +46,19 @@ public class SkinExchangeTests : IDisposable
         for (int game = 1; game <= 4; game++)
         {
             Prefab.Add<Image>(page.pageParent, "Game" + game + "/BgItem").sprite = new Sprite { name = "bg" + game };
-            for (int slot = 0; slot < 2; slot++) Item(Prefab.Child(page.pageParent, "Game" + game + "/slot" + slot));
+            for (int slot = 0; slot < 2; slot++)
+            {
+                var item = Prefab.Add<UISkinExchangeChild55>(page.pageParent, "Game" + game + "/slot" + slot);
+                Prefab.Fill(item);
+                Prefab.Add<Button>(item, "btn_claim");
+            }
         }
         Prefab.Add<Button>(page, "close");
         Prefab.Place(page);
 
-        var pieces = Prefab.Make<UIMorePieces55>("titleTra", "confirmBtn", "cancelBtn", "debrisTra");
-        pieces.titleTra = pieces.transform.Find("titleTra");
-        pieces.titleText = Prefab.Add<Text>(pieces, "titleTra/title");
-        pieces.confirmBtn = pieces.transform.Find("confirmBtn");
-        pieces.cancelBtn = pieces.transform.Find("cancelBtn");
-        pieces.turnEffect = new List<GameObject>();
-        for (int i = 0; i < 10; i++) pieces.turnEffect.Add(Prefab.Child(pieces.transform, "effect" + i));
-        pieces.ShowImg = Prefab.Add<Image>(pieces, "ShowImg");
-        pieces.debrisTra = pieces.transform.Find("debrisTra");
-        pieces.debrisText = Prefab.Add<Text>(pieces, "debrisTra/num");
+        var pieces = Prefab.Make<UIMorePieces55>();
+        Prefab.Fill(pieces);
+        for (int i = 1; i < 10; i++) pieces.turnEffect.Add(Prefab.Child(pieces.transform, "effect" + i));
         foreach (var name in new[] { "reward_confirm_btn", "reward_close_btn" }) Prefab.Add<Button>(pieces, name);
         Prefab.Place(pieces);
         var unlock = Prefab.Make<UIBase>();
@@ -71,22 +69,6 @@ public class SkinExchangeTests : IDisposable
     public void Dispose() => server.Dispose();
 
     private static GameServer.Skin Skin(int no, int num, int cost) => new GameServer.Skin { skinNo = no, num = num, curPro = cost };
-
-    private static void Item(GameObject slot)
-    {
-        var item = slot.AddComponent<UISkinExchangeChild55>();
-        item.icon = Prefab.Add<Image>(slot.transform, "icon");
-        item.hasDirectNode = Prefab.Child(slot.transform, "hasDirect");
-        item.noDirectNode = Prefab.Child(slot.transform, "noDirect");
-        item.title = Prefab.Add<Text>(slot.transform, "hasDirect/title").gameObject.AddComponent<LocalizationText>();
-        item.noDirectorTitle = Prefab.Add<Text>(slot.transform, "noDirect/title").gameObject.AddComponent<LocalizationText>();
-        item.content = Prefab.Add<Text>(slot.transform, "content").gameObject.AddComponent<LocalizationText>();
-        item.progress = Prefab.Add<Image>(slot.transform, "progress");
-        item.progressText = Prefab.Add<Text>(slot.transform, "progressText");
-        item.btnClain = Prefab.Add<Button>(slot.transform, "btn_claim").gameObject;
-        item.cdTime = Prefab.Add<Text>(slot.transform, "cdTime");
-        item.clainTextNode = Prefab.Child(slot.transform, "btn_claim/text");
-    }
 
     private static void Until(Func<bool> done)
     {
