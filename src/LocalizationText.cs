@@ -57,9 +57,10 @@ public class LocalizationText : MonoBehaviour
 	/// </summary>
 	private void LateUpdate()
 	{
-		if (Content != "")
+		string content = Content;
+		if (content != "")
 		{
-			GetComponent<Text>().text = Content;
+			GetComponent<Text>().text = content;
 		}
 	}
 

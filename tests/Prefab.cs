@@ -45,7 +45,7 @@ static class Prefab
             var child = Child(c.transform, f.Name);
             if (f.FieldType == typeof(LocalizationText)) child.AddComponent<Text>();
             f.SetValue(c, f.FieldType == typeof(GameObject) ? child
-                : f.FieldType == typeof(List<GameObject>) ? new List<GameObject> { Child(c.transform, f.Name + "0") }
+                : f.FieldType == typeof(List<GameObject>) ? new List<GameObject> { child }
                 : f.FieldType == typeof(Transform) ? child.transform
                 : child.AddComponent(f.FieldType));
         }
