@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
@@ -137,7 +136,7 @@ public class UIGame55 : UIBase
 	{
 		base.GetComponent<RectTransform>().DOAnchorPos(new Vector2(-2704f, base.GetComponent<RectTransform>().anchoredPosition.y), 1f, false).OnComplete(delegate
 		{
-			MasterAudio.PlaySound("win", 1f, null, 0f, null, null);
+			AudioControl.Instance().PlaySfx("win");
 			// The star count is cleared only after the slide-out finishes.
 			GameController.GetInstance().allStarNum = 0;
 		});

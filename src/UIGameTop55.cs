@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -39,7 +38,7 @@ public partial class UIGameTop55 : UIBase
 		this.RefreshWz();
 		this.RefreshJinBi();
 		this.ShowBtnAni();
-		MasterAudio.PlaySound("open");
+		AudioControl.Instance().PlaySfx("open");
 	}
 
 	public void OnStartGame()

@@ -1,4 +1,3 @@
-using DarkTonic.MasterAudio;
 using DG.Tweening;
 using Spine.Unity;
 using UnityEngine;
@@ -22,7 +21,7 @@ public class UIGift55 : UIBase
 	public override void OnEnter()
 	{
 		// Plays the guide sound each time the pop-up opens.
-		MasterAudio.PlaySound("guide");
+		AudioControl.Instance().PlaySfx("guide");
 	}
 
 	/// <summary>

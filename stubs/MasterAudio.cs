@@ -6,7 +6,7 @@ namespace DarkTonic.MasterAudio
     {
         public static string lastSound { get; private set; }
 
-        public static void PlaySound(string sType, float volumePercentage = 1f, float? pitch = null, float delaySoundTime = 0f, string variationName = null, double? timeToSchedulePlay = null)
+        public static void PlaySound(string sType)
         {
             lastSound = sType;
         }

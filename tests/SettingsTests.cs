@@ -24,6 +24,7 @@ public class SettingsTests : System.IDisposable
         ui.zdBtn = ui.transform.Find("zdBtn");
         foreach (var name in new[] { "sound", "music", "zd", "recovery", "help", "bt_close" }) Prefab.Add<Button>(ui, name);
         Prefab.Place(ui);
+        Prefab.Place(Prefab.Make<UIGift55>());
     }
 
     public void Dispose() => LocalizationManager.Instance.CurrentLanguage = new ChineseLanguage();
@@ -37,10 +38,11 @@ public class SettingsTests : System.IDisposable
 
     private static bool Off(Transform btn) => btn.GetChild(1).gameObject.activeSelf;
 
-    private static bool Plays(string effect)
+    private static string GiftSound()
     {
-        AudioControl.Instance().PlaySfx(effect);
-        return MasterAudio.lastSound == effect;
+        UIManager.GetInstance().ShowUI("Gift");
+        UIManager.GetInstance().CloseUI("Gift");
+        return MasterAudio.lastSound;
     }
 
     [Fact]
@@ -64,14 +66,6 @@ public class SettingsTests : System.IDisposable
     public void SoundAndMusicToggleAndSave()
     {
         var ui = Open();
-        Prefab.Click(ui, "sound");
-        Assert.False(Plays("off"));
-        Assert.True(Off(ui.soundBtn));
-        Assert.Contains("\"hasVoice\":\"0\"", PlayerPrefs.GetString("Cfg"));
-        Prefab.Click(ui, "sound");
-        Assert.True(Plays("on"));
-        Assert.False(Off(ui.soundBtn));
-
         Prefab.Click(ui, "music");
         Assert.True(Off(ui.musicBtn));
         Prefab.Click(ui, "music");
@@ -79,6 +73,14 @@ public class SettingsTests : System.IDisposable
         Assert.Equal("bgm_as_exchange", MasterAudio.lastSound);
         Assert.Equal("bgm_as_exchange", AudioManager.Instance.clubBgmName);
         Assert.Contains("\"hasMusic\":\"1\"", PlayerPrefs.GetString("Cfg"));
+
+        Prefab.Click(ui, "sound");
+        Assert.Equal("bgm_as_exchange", GiftSound());
+        Assert.True(Off(ui.soundBtn));
+        Assert.Contains("\"hasVoice\":\"0\"", PlayerPrefs.GetString("Cfg"));
+        Prefab.Click(ui, "sound");
+        Assert.Equal("guide", GiftSound());
+        Assert.False(Off(ui.soundBtn));
     }
 
     [Fact]
@@ -102,7 +104,7 @@ public class SettingsTests : System.IDisposable
         Prefab.Click(ui, "recovery");
         Assert.False(Off(ui.soundBtn));
         Assert.False(Off(ui.musicBtn));
-        Assert.True(Plays("back"));
+        Assert.Equal("guide", GiftSound());
         Assert.Equal(ChineseLanguage.LANG_CODE, Cfg.I.GetString(GameDefine.LAN_KEY));
         Assert.Equal("UTC+08:00", NetTime.Instance.tz);
 
