@@ -104,6 +104,7 @@ public class SettingsTests : System.IDisposable
         Prefab.Click(ui, "recovery");
         Assert.False(Off(ui.soundBtn));
         Assert.False(Off(ui.musicBtn));
+        AudioManager.Instance.PlayBgm("back");
         Assert.Equal("guide", GiftSound());
         Assert.Equal(ChineseLanguage.LANG_CODE, Cfg.I.GetString(GameDefine.LAN_KEY));
         Assert.Equal("UTC+08:00", NetTime.Instance.tz);
