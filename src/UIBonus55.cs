@@ -181,15 +181,15 @@ public class UIBonus55 : UIBaseAni55
 			this.arrBaoXiang[int.Parse(obj.name) - 1].Find("conCnt/noticeImg").gameObject.SetActive(false);
 		}
 		SkeletonGraphic baoXiangSp = obj.transform.Find("spine").GetComponent<SkeletonGraphic>();
-		// Kills the chest's running tweens first so the move to openP does not compete with an
-		// earlier return move.
+		this.RefreshAll();
+		// Kills the chest's running tweens first, RefreshAll's return move among them, so the move
+		// to openP does not compete with a return move.
 		obj.transform.DOKill(false);
 		obj.transform.DOLocalMove(this.openP.localPosition, 0.1f);
 		ActionManager.UIinAnother.AddAction(0.05f, delegate
 		{
 			baoXiangSp.AnimationState.SetAnimation(0, "animation", true);
 		});
-		this.RefreshAll();
 		// Once all three chests have btnActive true, no reward path runs.
 		if (this.hasOpenCount != 3)
 		{
@@ -203,6 +203,7 @@ public class UIBonus55 : UIBaseAni55
 					UISystem.Instance.adTipCtrl.ShowAd(AdT.Baoxiang, obj.name, delegate
 					{
 						this.hasLookAd = false;
+						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
 						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
@@ -210,7 +211,6 @@ public class UIBonus55 : UIBaseAni55
 						obj.GetComponent<Button>().targetGraphic = null;
 						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
 						trackEntry.MixDuration = 0f;
-						this.RefreshAll();
 					}, delegate
 					{
 						// Closing or failing the ad stops other background music and resumes the
@@ -227,6 +227,7 @@ public class UIBonus55 : UIBaseAni55
 				{
 					Ad.PlayAd(AdOptType.Jewel, "抽钻石", data.jewel, delegate
 					{
+						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
 						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
@@ -234,7 +235,6 @@ public class UIBonus55 : UIBaseAni55
 						obj.GetComponent<Button>().targetGraphic = null;
 						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
 						trackEntry.MixDuration = 0f;
-						this.RefreshAll();
 					}, null, null, false);
 				});
 			}
@@ -244,6 +244,7 @@ public class UIBonus55 : UIBaseAni55
 				{
 					Ad.NoAdPlay(AdOptType.@base, "", delegate
 					{
+						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
 						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
@@ -251,7 +252,6 @@ public class UIBonus55 : UIBaseAni55
 						obj.GetComponent<Button>().targetGraphic = null;
 						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
 						trackEntry.MixDuration = 0f;
-						this.RefreshAll();
 					});
 				});
 			}

@@ -26,6 +26,7 @@ public class UIMorePieces55 : UIBaseAni55
     public Text debrisText;
     
     private float willGet;
+    private bool isGetting;
     private Action closeCb;
     
     private SkinExchangeChild data;
@@ -230,10 +231,12 @@ public class UIMorePieces55 : UIBaseAni55
             
             case "skip":
             case "reward_confirm_btn":
-                // With nothing to grant, confirm and skip leave the page open.
-                if (willGet > 0)
+                // With nothing to grant, confirm and skip leave the page open; pieces are asked
+                // for once per page.
+                if (willGet > 0 && !isGetting)
                 {
                     //发请求拿碎片，回调调皮肤兑换界面打开后请求刷新皮肤兑换界面
+                    isGetting = true;
                     ShowDebrisEffect();
                 }
 

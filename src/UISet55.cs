@@ -119,6 +119,7 @@ public class UISet55 : UIBaseAni55
                     UserInfo.mySelf.localLanguage = ChineseLanguage.LANG_CODE;
                     NetTime.Instance.tz = "UTC+08:00";
                     Cfg.I.SetString(GameDefine.LAN_KEY, ChineseLanguage.LANG_CODE);
+                    Cfg.I.DataSave();
                 }
                 
                 UserInfo.mySelf.RefreshRb(true);

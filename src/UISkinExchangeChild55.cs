@@ -26,8 +26,8 @@ public class UISkinExchangeChild55 : UIBase
     private SkinChildData localData;
     
     /// <summary>
-    /// Slots are reused across refreshes. If the skin is not found, localData keeps the value from
-    /// the previous entry.
+    /// Slots are reused across refreshes. If the skin is not found, localData is cleared so the
+    /// previous entry's skin is not acted on.
     /// </summary>
     public void Refresh(SkinExchangeChild data)
     {  
@@ -37,6 +37,7 @@ public class UISkinExchangeChild55 : UIBase
         
         //调皮肤接口
         var skinItem = Controllers.itemController.GetSkin(data.skinNo);
+        localData = null;
         if (skinItem != null)
         {
             localData = (SkinChildData) skinItem.localData;

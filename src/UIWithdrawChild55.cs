@@ -50,6 +50,8 @@ public class UIWithdrawChild55 : UIBase {
 		gameName_LV.Key = " ";
 		coinBig.gameObject.SetActive(false);
 		coinBig_LV.gameObject.SetActive(false);
+		// A cash entry stops the item's earlier coroutines before this call starts its own.
+		if (data.data.isCash == 1) { StopAllCoroutines(); }
 		// The icon stays hidden until the download callback sets it. Layout is rebuilt afterwards
 		// because the new sprite changes widths. The null checks cover objects destroyed while the
 		// download was pending.
@@ -88,8 +90,6 @@ public class UIWithdrawChild55 : UIBase {
 		progressText_LV.text = pecentStr2 + "%";
 		if (data.data.isCash == 1) {
 			tiXianNode_LV.SetActive(true);
-			// StopAllCoroutines also stops the icon download started earlier in this same call.
-			StopAllCoroutines();
 			StartCoroutine(UIData.saveData.DelayWaitOpenTiXian(() => {
 				willGet.Key = " ";
 				costCoin.text = "10000000";

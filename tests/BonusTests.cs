@@ -87,11 +87,14 @@ public class BonusTests
         var ui = Open();
         Assert.Equal(("Baoxiang:3", ""), AdSdk.shown[0]);
         Assert.Equal("animation", Anim(ui, 3)[^1].animationName);
+        Assert.Equal(ui.openP.localPosition, Box(ui, 3).localPosition);
         Assert.True(Box(ui, 3).GetComponent<Image>().raycastTarget);
 
         Record(3, 2, 0, 3);
         AdSdk.fail = false;
         Prefab.Click(Box(ui, 3), "box3");
+        Engine.Run(0.15f);
+        Assert.True(Box(ui, 3).localPosition.y > 200f);
         Engine.Run(1f);
         Assert.Equal(("Jewel:30", "抽钻石"), AdSdk.shown[1]);
         Assert.Equal("icon_turn", Anim(ui, 3)[^1].animationName);

@@ -164,7 +164,10 @@ public class SkinExchangeTests : IDisposable
 
         Engine.Run(0.02f);
         Prefab.Click(popup, "reward_confirm_btn");
+        Prefab.Click(popup, "reward_confirm_btn");
         Until(() => !popup);
+        Thread.Sleep(100);
+        Engine.Run(0.1f);
         Assert.Equal(6, server.games[2][0].num);
         Assert.Equal("6/10", Slot(page, 2, 0).progressText.text);
         Assert.NotNull(UISystem.Instance.Get("UIMorePieces55"));

@@ -67,6 +67,7 @@ public class WithdrawTests
         Assert.Equal("19%", item.progressText_LV.text);
         Assert.Equal("红包", item.gameName.Key);
         Assert.True(item.tiXianNode_LV.activeSelf);
+        Assert.True(item.coinBig.gameObject.activeSelf);
         Assert.Equal("10000000", item.costCoin.text);
         Assert.False(page.transform.Find("CostTwo").GetComponent<UIWithdrawChild55>().tiXianNode_LV.activeSelf);
         Assert.Equal(2, first.Cast<Transform>().Count(t => t.name == "OrderNode"));
