@@ -18,8 +18,7 @@ public class HouseOne55 : MonoBehaviour
 
     public bool checkDicPlan (int x, int y)
     {
-        bool flag = false;
-        return flag;
+        return false;
     }
 
     public void creatorMap (MapData mapData)

@@ -56,8 +56,7 @@ public class MapManage55 : MonoBehaviour
     }
     private float linearTween (float t, float start, float end)
     {
-        float flag = 0;
-        return flag;
+        return 0;
     }
 	//转换地图类型
     public void changPlanShow ()

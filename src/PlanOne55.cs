@@ -26,8 +26,7 @@ public class PlanOne55 : MonoBehaviour
 	//是否涂色
     public bool changeColor (bool isPaint)
     {
-        bool flag = false;
-        return flag;
+        return false;
     }
 	//已涂色
     public void ChangeHasPaiontColor ()

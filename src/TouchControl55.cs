@@ -40,7 +40,6 @@ public class TouchControl55 : MonoBehaviour
 
     private bool getCanControl ()
     {
-        bool flag = false;
-        return flag;
+        return false;
     }
 }

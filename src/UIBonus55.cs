@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Spine;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -98,12 +97,9 @@ public class UIBonus55 : UIBaseAni55
 		this.arrStatu = new List<BtnStatu>();
 		this.arrBaoXiangInitP = new List<Vector3>();
 		// Ids 1 to 3 map to list index + 1.
-		Baoxiang data = Baoxiang.GetDataById(1);
-		Baoxiang data2 = Baoxiang.GetDataById(2);
-		Baoxiang data3 = Baoxiang.GetDataById(3);
-		this.arrStatu.Add(this.GetBtnStatu(data));
-		this.arrStatu.Add(this.GetBtnStatu(data2));
-		this.arrStatu.Add(this.GetBtnStatu(data3));
+		this.arrStatu.Add(this.GetBtnStatu(Baoxiang.GetDataById(1)));
+		this.arrStatu.Add(this.GetBtnStatu(Baoxiang.GetDataById(2)));
+		this.arrStatu.Add(this.GetBtnStatu(Baoxiang.GetDataById(3)));
 		this.baoXiangParent.DestroyChildren();
 		for (int i = 0; i < 3; i++)
 		{
@@ -132,8 +128,7 @@ public class UIBonus55 : UIBaseAni55
 				if (!this.arrStatu[index].btnActive)
 				{
 					this.arrBaoXiang[index].GetComponent<Button>().targetGraphic = null;
-					TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
-					trackEntry.MixDuration = 0f;
+					baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f).MixDuration = 0f;
 				}
 			});
 			// Stored in chest order; OpenAnction moves chests back to these points.
@@ -158,8 +153,8 @@ public class UIBonus55 : UIBaseAni55
 			}
 			if (hasData)
 			{
-				this.arrBaoXiang[index].DOLocalMove(this.arrBaoXiangInitP[index] + new Vector3(0f, 0f, 0f), 0.1f);
-				this.arrBaoXiang[index].Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.1f);
+				this.arrBaoXiang[index].DOLocalMove(this.arrBaoXiangInitP[index], 0.1f);
+				this.arrBaoXiang[index].Find("spine").DOLocalMove(Vector3.zero, 0.1f);
 			}
 		}
 		this.RefreshBtn(this.arrBaoXiang[0], this.arrStatu[0]);
@@ -206,11 +201,10 @@ public class UIBonus55 : UIBaseAni55
 						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
-						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
+						obj.transform.Find("spine").DOLocalMove(Vector3.zero, 0.5f);
 						baoXiangSp.AnimationState.AddAnimation(0, "idle8", false, 0f);
 						obj.GetComponent<Button>().targetGraphic = null;
-						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
-						trackEntry.MixDuration = 0f;
+						baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f).MixDuration = 0f;
 					}, delegate
 					{
 						// Closing or failing the ad stops other background music and resumes the
@@ -230,11 +224,10 @@ public class UIBonus55 : UIBaseAni55
 						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
-						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
+						obj.transform.Find("spine").DOLocalMove(Vector3.zero, 0.5f);
 						baoXiangSp.AnimationState.AddAnimation(0, "idle8", false, 0f);
 						obj.GetComponent<Button>().targetGraphic = null;
-						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
-						trackEntry.MixDuration = 0f;
+						baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f).MixDuration = 0f;
 					}, null, null, false);
 				});
 			}
@@ -247,11 +240,10 @@ public class UIBonus55 : UIBaseAni55
 						this.RefreshAll();
 						obj.transform.DOKill(false);
 						obj.transform.DOLocalMove(this.arrBaoXiangInitP[int.Parse(obj.name) - 1], 0.5f);
-						obj.transform.Find("spine").DOLocalMove(new Vector3(0f, 0f, 0f), 0.5f);
+						obj.transform.Find("spine").DOLocalMove(Vector3.zero, 0.5f);
 						baoXiangSp.AnimationState.AddAnimation(0, "idle8", false, 0f);
 						obj.GetComponent<Button>().targetGraphic = null;
-						TrackEntry trackEntry = baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f);
-						trackEntry.MixDuration = 0f;
+						baoXiangSp.AnimationState.AddAnimation(0, "icon_turn", true, 0f).MixDuration = 0f;
 					});
 				});
 			}
@@ -298,23 +290,14 @@ public class UIBonus55 : UIBaseAni55
 			}
 			break;
 		case "box1":
-		{
-			Transform box1 = this.arrBaoXiang[0];
-			this.OpenAnction(box1.gameObject);
+			this.OpenAnction(this.arrBaoXiang[0].gameObject);
 			break;
-		}
 		case "box2":
-		{
-			Transform box2 = this.arrBaoXiang[1];
-			this.OpenAnction(box2.gameObject);
+			this.OpenAnction(this.arrBaoXiang[1].gameObject);
 			break;
-		}
 		case "box3":
-		{
-			Transform box3 = this.arrBaoXiang[2];
-			this.OpenAnction(box3.gameObject);
+			this.OpenAnction(this.arrBaoXiang[2].gameObject);
 			break;
-		}
 		}
 	}
 }
