@@ -86,12 +86,12 @@ public class UIBaseAni55 : UIBase
 			doubleBtn.gameObject,
 			nothanksBtn.gameObject
 		};
-		foreach (GameObject gameObject in this.arrList)
+		foreach (GameObject item in this.arrList)
 		{
-			gameObject.SetAlpha(0f);
-			DOTween.To(() => gameObject.GetAlpha(), delegate(float x)
+			item.SetAlpha(0f);
+			DOTween.To(() => item.GetAlpha(), delegate(float x)
 			{
-				gameObject.SetAlpha(x);
+				item.SetAlpha(x);
 			}, 1f, 0.3f);
 		}
 		mask.color = new Color(0f, 0f, 0f, 0f);
@@ -113,15 +113,15 @@ public class UIBaseAni55 : UIBase
 
 	private void _CloseAni(Transform content, Transform title, Image mask, Transform doubleBtn, Transform nothanksBtn, Action action)
 	{
-		foreach (GameObject gameObject in this.arrList)
+		foreach (GameObject item in this.arrList)
 		{
-			DOTween.To(() => gameObject.GetAlpha(), delegate(float x)
+			DOTween.To(() => item.GetAlpha(), delegate(float x)
 			{
-				gameObject.SetAlpha(x);
+				item.SetAlpha(x);
 			}, 0f, 0.2f).OnComplete(delegate()
 			{
 				// Alpha goes back to 1 once the fade has finished.
-				gameObject.SetAlpha(1f);
+				item.SetAlpha(1f);
 			});
 		}
 		if (content != null)

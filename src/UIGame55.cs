@@ -74,54 +74,54 @@ public class UIGame55 : UIBase
 	{
 		this.url = base.GetRoleBaseUrl() + "mc/guoguan/";
 		var json = ConfigManager.Load("guoguan.json",true );
-		GameController intance = GameController.GetInstance();
+		GameController controller = GameController.GetInstance();
 		// The level value indexes the parsed list directly, so the list needs an entry at that
 		// index or this throws.
-		LGuanKaDes des = JsonConvert.DeserializeObject<List<LGuanKaDes>>(json)[intance.PlayData.level];
+		LGuanKaDes des = JsonConvert.DeserializeObject<List<LGuanKaDes>>(json)[controller.PlayData.level];
 		int currentTheme = des.zhuti;
-		int num = 1;
+		int dayOffset = 1;
 		int day = Util.GetDay();
-		// For level 5, num2 is 2, which takes the branch below.
-		int num2 = intance.PlayData.level % 3;
+		// For level 5, levelCycle is 2, which takes the branch below.
+		int levelCycle = controller.PlayData.level % 3;
 		// Levels where level % 3 is 1 keep the theme from guoguan.json.
-		if (intance.PlayData.level % 3 != 1)
+		if (controller.PlayData.level % 3 != 1)
 		{
-			// num ends as 1 on even days and stays 1 on odd days, so the day has no effect here.
+			// dayOffset ends as 1 on even days and stays 1 on odd days, so the day has no effect here.
 			if (day % 2 == 0)
 			{
-				num = 2;
-				num--;
+				dayOffset = 2;
+				dayOffset--;
 			}
 			// level % 3 of 0 gives theme -1 and of 2 gives theme 3.
-			currentTheme = (num2 - 1) * 2 + num;
+			currentTheme = (levelCycle - 1) * 2 + dayOffset;
 		}
 		UIManager.GetInstance().GetUI<UIGameTop55>().RefreshCurrentHp();
 		GameController.GetInstance().RefreshTheme(currentTheme);
 		
 		foreach (Image image in arrImages){
-			GameObject gameObject = image.gameObject;
-            if(gameObject.name == "img_wz"){
-			UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + (intance.PlayData.level % 3)), gameObject);
-			}else if(gameObject.name == "img_wz2"){
-				UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + (day+1)), gameObject);
-			}else if(gameObject.name == "img_wz3")
+			GameObject imageObject = image.gameObject;
+            if(imageObject.name == "img_wz"){
+			UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + (controller.PlayData.level % 3)), imageObject);
+			}else if(imageObject.name == "img_wz2"){
+				UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + (day+1)), imageObject);
+			}else if(imageObject.name == "img_wz3")
 			{
 				// Both day branches load the same sprite.
-				if (intance.PlayData.level % 3 != 1)
+				if (controller.PlayData.level % 3 != 1)
 				{
 					if (day % 2 == 0){
-						UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 0), gameObject);
+						UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 0), imageObject);
 					}else{
-						UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 0), gameObject);
+						UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 0), imageObject);
 					}	
 				}else
 				{
-					gameObject.SetActive(false);
+					imageObject.SetActive(false);
 				}
 
-			}else if(gameObject.name == "img_wz4" && intance.PlayData.level % 3 != 1)
+			}else if(imageObject.name == "img_wz4" && controller.PlayData.level % 3 != 1)
 			{
-				UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 3), gameObject);				
+				UIGame55.Instance.RepimgSprite(base.LoadAsset<Sprite>(this.url + "bg/IMG_WZ_" + 3), imageObject);				
 			}
 			
 		}    
@@ -149,8 +149,8 @@ public class UIGame55 : UIBase
 
 	public void RefreshLevel()
 	{
-		((LocalizationNode)this.level.LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage())[0]).OriginalText = GameController.GetInstance().PlayData.level.ToString();
-		((LocalizationNode)this.levelNext.LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage())[0]).OriginalText = (GameController.GetInstance().PlayData.level + 1).ToString();
+		this.level.LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage())[0].OriginalText = GameController.GetInstance().PlayData.level.ToString();
+		this.levelNext.LocalizeModule.KeysForLanguage(LocalizationManager.GetCurrentLanguage())[0].OriginalText = (GameController.GetInstance().PlayData.level + 1).ToString();
 	}
 
 	public void OnOneMianOver()
@@ -176,12 +176,12 @@ public class UIGame55 : UIBase
 		{
 			this.hasPaintStar = true;
 			// Delays of 0.2, 0.4 and 0.6 seconds stagger the three stars.
-			for (int num = 0; num != 3; num++)
+			for (int i = 0; i != 3; i++)
 			{
-				GameObject gameObject = this.topNode.Find("star" + num + "/starOn").gameObject;
-				gameObject.SetActive(true);
-				gameObject.transform.localScale = new Vector3(2f, 2f, 2f);
-				gameObject.transform.DOScale(1f, 0.5f).SetDelay((float)(1 + num) * 0.2f);
+				GameObject star = this.topNode.Find("star" + i + "/starOn").gameObject;
+				star.SetActive(true);
+				star.transform.localScale = new Vector3(2f, 2f, 2f);
+				star.transform.DOScale(1f, 0.5f).SetDelay((1 + i) * 0.2f);
 			}
 		}
 	}
@@ -190,7 +190,7 @@ public class UIGame55 : UIBase
 	{
 		UIWin55 ui = UIManager.GetInstance().GetUI<UIWin55>();
 		// Scene index 2 gives an x offset of 0.5.
-		ui.winChara555.GetComponent<RectTransform>().anchoredPosition = new Vector2((float)(1 + GameManager.gameData.currentSceneIndex) / 6f, 0f);
+		ui.winChara555.GetComponent<RectTransform>().anchoredPosition = new Vector2((1 + GameManager.gameData.currentSceneIndex) / 6f, 0f);
 		UIManager.GetInstance().ShowUI(ui.Tag);
 		this.firework.gameObject.SetActive(true);
 		this.firework.gameObject.transform.position = new Vector3(-100f, 0f, 0f);
@@ -212,8 +212,7 @@ public class UIGame55 : UIBase
 
 	protected override void MyClick(string btnTag, GameObject obj)
 	{
-		string text = btnTag;
-		switch(text){
+		switch(btnTag){
 			case "skipBtn":
 				// The level is raised before OnGameOverNext and the screen rebuild, so the
 				// reopened Game screen reads the new level.
