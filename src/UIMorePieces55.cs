@@ -41,7 +41,7 @@ public class UIMorePieces55 : UIBaseAni55
         ShowImg.sprite = data.iconSp;
         var skinItem = Controllers.itemController.GetSkin(data.skinNo);
         int getCount;
-        string tempStr;
+        string noticeKey;
         // For an owned skin the label shows pieceNum_bo, but the amount granted and put in the
         // title is pieceNum.
         if (skinItem != null)
@@ -50,11 +50,11 @@ public class UIMorePieces55 : UIBaseAni55
             getCount = data.pieceNum;
             if (UserInfo.mySelf.HasSkinExchangeChild(data.skinNo))
             {
-                tempStr = "rewardNoticeGet";
+                noticeKey = "rewardNoticeGet";
             }
             else
             {
-                tempStr = "rewardNotice";
+                noticeKey = "rewardNotice";
             }
 
             debrisText.text = data.pieceNum_bo.ToString();
@@ -63,7 +63,7 @@ public class UIMorePieces55 : UIBaseAni55
         {
             //不拥有
             getCount = Convert.ToInt32(Mathf.Floor(data.pieceNum_bo * 0.2f));
-            tempStr = "backDebrisText";
+            noticeKey = "backDebrisText";
             
             debrisText.text = getCount.ToString();
         }
@@ -72,7 +72,7 @@ public class UIMorePieces55 : UIBaseAni55
         // strChip with the text for MP_Chip_-{skinNo}.
         if (data.type == 3)
         {
-            string replace = LocalizationManager.Instance.Translate(tempStr);
+            string replace = LocalizationManager.Instance.Translate(noticeKey);
 
             string skinName = skinItem != null ? LocalizationManager.Instance.Translate(skinItem.skin.key) : "";
 
@@ -153,7 +153,7 @@ public class UIMorePieces55 : UIBaseAni55
             turnEffect[i].SetActive(false);
         }
 
-        float pX = 0;
+        float shownCount = 0;
         foreach (var child in turnEffect)
         {
             // Moving to its own position only serves as a 20-frame delay before the effect is
@@ -168,13 +168,13 @@ public class UIMorePieces55 : UIBaseAni55
                     
                     if (debrisText.text.StartsWith("+"))
                     {
-                        // The lambda captures the variable pX, so the number shown is pX when this
-                        // tween ends, not when it was scheduled.
-                        debrisText.text = "+" + pX;
+                        // The lambda captures the variable shownCount, so the number shown is its
+                        // value when this tween ends, not when it was scheduled.
+                        debrisText.text = "+" + shownCount;
                     }
                     else
                     {
-                        debrisText.text = pX.ToString();
+                        debrisText.text = shownCount.ToString();
                     }
                     
                     // Keeps a leading "+" only if the label already has one.
@@ -198,12 +198,12 @@ public class UIMorePieces55 : UIBaseAni55
                 });
             });
 
-            pX += 1;
+            shownCount += 1;
             // The counter wraps so it stays in 0..willGet. With willGet 3 it runs 1, 2, 3, 0, 1,
             // and so on.
-            if (pX >= willGet + 1)
+            if (shownCount >= willGet + 1)
             {
-                pX = 0;
+                shownCount = 0;
             }
             
             yield return new WaitForSeconds(31/60f);

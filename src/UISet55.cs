@@ -23,9 +23,9 @@ public class UISet55 : UIBaseAni55
         if (LanguageManager.Instance().SupportLanguages.Count > 1)
         {
             // Child 0 marks Chinese as the active language, child 1 any other language.
-            bool curr = LocalizationManager.Instance.CurrentLanguage is ChineseLanguage;
-            zdBtn.GetChild(0).gameObject.SetActive(curr);
-            zdBtn.GetChild(1).gameObject.SetActive(!curr);
+            bool isChinese = LocalizationManager.Instance.CurrentLanguage is ChineseLanguage;
+            zdBtn.GetChild(0).gameObject.SetActive(isChinese);
+            zdBtn.GetChild(1).gameObject.SetActive(!isChinese);
         }
 
         // hasMusic and hasVoice use 1 for on. Any other stored value shows the off marker, child
@@ -112,9 +112,9 @@ public class UISet55 : UIBaseAni55
                 // are then written back so the reset keeps that language.
                 Cfg.I.DataReset();
                 
-                bool curr = LocalizationManager.Instance.CurrentLanguage is ChineseLanguage;
+                bool isChinese = LocalizationManager.Instance.CurrentLanguage is ChineseLanguage;
                 
-                if (curr)
+                if (isChinese)
                 {
                     UserInfo.mySelf.localLanguage = ChineseLanguage.LANG_CODE;
                     NetTime.Instance.tz = "UTC+08:00";

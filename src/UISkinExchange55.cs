@@ -75,12 +75,12 @@ public class UISkinExchange55 : UIBaseAniFull55
                         {
                             int gameType = jo.gameId.Value<int>();
 
-                            List<SkinChildRaw> data3 = jo.skinArr.ToObject<List<SkinChildRaw>>();
+                            List<SkinChildRaw> rawList = jo.skinArr.ToObject<List<SkinChildRaw>>();
 
                             // One list per gameId. If a gameId repeats in the response, its later
                             // list replaces the earlier one.
                             dicSkinChild[gameType] = new List<SkinExchangeChild>();
-                            foreach (var rawData in data3)
+                            foreach (var rawData in rawList)
                             {
                                 SkinExchangeChild childData = new SkinExchangeChild();
                                 childData.gameId = gameType;
@@ -129,7 +129,7 @@ public class UISkinExchange55 : UIBaseAniFull55
                 arrPage.Add(game);
                 game.gameObject.SetActive(true);
 
-                List<SkinExchangeChild> temp = new List<SkinExchangeChild>();
+                List<SkinExchangeChild> entries = new List<SkinExchangeChild>();
                 foreach (var data in pair.Value)
                 {
                     // Keeps only skinNo below 100000 and drops the numbers from 101 to 199 that
@@ -137,7 +137,7 @@ public class UISkinExchange55 : UIBaseAniFull55
                     if ((data.skinNo <= 100 || data.skinNo >= 200 || data.skinNo % 10 != 1) &&
                         data.skinNo < 100000)
                     {
-                        temp.Add(data);
+                        entries.Add(data);
                         
                         // A type 3 skin that is owned but has skinLock 0 shows 0 pieces. This
                         // writes into the cached entry as well.
@@ -157,18 +157,18 @@ public class UISkinExchange55 : UIBaseAniFull55
                 }
 
                 // Orders entries by sortIndex, highest first.
-                temp.Sort((a, b) => -a.sortIndex.CompareTo(b.sortIndex));
+                entries.Sort((a, b) => -a.sortIndex.CompareTo(b.sortIndex));
                 int j = 0;
                 // Fills the existing slots in order. Slots beyond the data count keep their
                 // previous content, and entries beyond the slot count are not shown.
                 foreach (var child in game.GetComponentsInChildren<UISkinExchangeChild55>())
                 {
-                    if (j + 1 > temp.Count)
+                    if (j + 1 > entries.Count)
                     {
                         continue;
                     }
                     
-                    child.Refresh(temp[j]);
+                    child.Refresh(entries[j]);
                     ++j;
                 }
 
@@ -204,8 +204,8 @@ public class UISkinExchange55 : UIBaseAniFull55
             int start = pageParent.childCount - value.Count;
             for (int i = 0; i < value.Count; i++)
             {
-                UISkinExchangeChild55 temp = pageParent.GetChild(start + i).GetComponent<UISkinExchangeChild55>();
-                temp.Refresh(value[i]);
+                UISkinExchangeChild55 child = pageParent.GetChild(start + i).GetComponent<UISkinExchangeChild55>();
+                child.Refresh(value[i]);
             }
         }
     }

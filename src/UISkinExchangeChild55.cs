@@ -160,10 +160,10 @@ public class UISkinExchangeChild55 : UIBase
     //兑换皮肤
     private void ExchangeRequest()
     {
-        DictionaryData data1 = DictionaryData.FromContent("skinNo", data.skinNo);
+        DictionaryData param = DictionaryData.FromContent("skinNo", data.skinNo);
 
         //兑换完弹出皮肤碎片领取界面
-        HttpController.SendDataHttp(skinUrl, data1.Serialize(), (isSucceed, result) =>
+        HttpController.SendDataHttp(skinUrl, param.Serialize(), (isSucceed, result) =>
         {
             if (isSucceed && result.code.Equals("0000"))
             {

@@ -61,18 +61,18 @@ public class UIWithdraw55 : UIBaseAniFull55 {
 
 	private void InitData() {
 		dicSkinChild = new Dictionary<int, List<SkinExchangeChild>>();
-		List<SkinExchangeChild> listS = null;
+		List<SkinExchangeChild> groupList = null;
 		// Entries are grouped by groupId and keep config order inside each group. The list is
 		// stored back on every pass, so a new group's list is kept after its first entry.
 		for (int i = 0; i < MyJson.config.exchange_skin.Count; i++) {
 			SkinExchange skin = MyJson.config.exchange_skin[i];
 			if (dicSkinChild.ContainsKey(skin.groupId)) {
-				listS = dicSkinChild[skin.groupId];
+				groupList = dicSkinChild[skin.groupId];
 			} else {
-				listS = new List<SkinExchangeChild>();
+				groupList = new List<SkinExchangeChild>();
 			}
-			listS.Add(skin.data);
-			dicSkinChild[skin.groupId] = listS;
+			groupList.Add(skin.data);
+			dicSkinChild[skin.groupId] = groupList;
 		}
 	}
 

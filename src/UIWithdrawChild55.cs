@@ -81,13 +81,13 @@ public class UIWithdrawChild55 : UIBase {
 		progressImg.fillAmount = UIData.saveData.GetDrawBar(data.data.barId) / (float)data.data.bar;
 		progressImg_LV.fillAmount = progressImg.fillAmount;
 
-		double pecent1 = (UIData.saveData.GetDrawBar(data.data.barId) / (float)data.data.bar) * 100.0d;
-		string pecentStr1 = pecent1.ToString("F2");
-		double pecent2 = (UIData.saveData.GetDrawBar(data.data.barId) / (float)data.data.bar) * 100.0d;
-		string pecentStr2 = pecent2.ToString("F0");
+		double percent1 = (UIData.saveData.GetDrawBar(data.data.barId) / (float)data.data.bar) * 100.0d;
+		string percentStr1 = percent1.ToString("F2");
+		double percent2 = (UIData.saveData.GetDrawBar(data.data.barId) / (float)data.data.bar) * 100.0d;
+		string percentStr2 = percent2.ToString("F0");
 
-		progressText.text = pecentStr1 + "%";
-		progressText_LV.text = pecentStr2 + "%";
+		progressText.text = percentStr1 + "%";
+		progressText_LV.text = percentStr2 + "%";
 		if (data.data.isCash == 1) {
 			tiXianNode_LV.SetActive(true);
 			StartCoroutine(UIData.saveData.DelayWaitOpenTiXian(() => {
@@ -108,7 +108,7 @@ public class UIWithdrawChild55 : UIBase {
 		OrderEnum[] states = { OrderEnum.yellow, OrderEnum.green, OrderEnum.red, OrderEnum.gray };
 		dicObjOrderData = new Dictionary<GameObject, OrderData>();
 		for (int j = 0; j < orderNodes.Count && j < states.Length; j++) {
-			dicObjOrderData[orderNodes[j]] = new OrderData { state = states[j], startTime = DateTime.Now.Ticks / 10000000 };
+			dicObjOrderData[orderNodes[j]] = new OrderData { state = states[j], startTime = DateTime.Now.Ticks / TimeSpan.TicksPerSecond };
 		}
 	}
 
@@ -158,13 +158,13 @@ public class UIWithdrawChild55 : UIBase {
 		// DateTime.Now.Ticks positive either way. For example, a gap of 1d 2h 3m 4s shows
 		// "Hours:1:2:3:4".
 		long secTime = (long)orderTime.SecTime;
-		TimeSpan startTime = new TimeSpan(secTime * 10000000);
+		TimeSpan startTime = new TimeSpan(secTime * TimeSpan.TicksPerSecond);
 		TimeSpan endTime = new TimeSpan(DateTime.Now.Ticks);
 		TimeSpan outTime = endTime.Subtract(startTime).Duration();
-		long resultDay = (long)outTime.Days;
-		long resultHour = (long)outTime.Hours;
-		long resultMin = (long)outTime.Minutes;
-		long resultSec = (long)outTime.Seconds;
+		long resultDay = outTime.Days;
+		long resultHour = outTime.Hours;
+		long resultMin = outTime.Minutes;
+		long resultSec = outTime.Seconds;
 		// This is the tens digit of SecTime: 1234 gives 3.
 		long resultDec = (secTime / 10) % 10;
 		if (resultDay > 0) {
@@ -226,9 +226,9 @@ public class UIWithdrawChild55 : UIBase {
 						if (toCoin >= LongDef.GuanLiAtFrom55) {
 							order = UIData.ProcessAdOrder(order);
 						}
-						long oldBarld = UIData.saveData.GetDrawBar(data.data.barId);
-						long newBarId = RobotUtils.AddDrawBar(oldBarld, toCoin, data.data.bar + 1);
-						UIData.saveData.TrySetDrawBar(data.data.barId, newBarId);
+						long oldBar = UIData.saveData.GetDrawBar(data.data.barId);
+						long newBar = RobotUtils.AddDrawBar(oldBar, toCoin, data.data.bar + 1);
+						UIData.saveData.TrySetDrawBar(data.data.barId, newBar);
 						UIData.saveData.AddCash(toCoin);
 						DataInst.SaveData();
 					} else if (arrGreen.Exists((p) => p.activeSelf)) {
@@ -236,9 +236,9 @@ public class UIWithdrawChild55 : UIBase {
 						if (toCoin >= LongDef.GuanLiAtFrom55) {
 							order = UIData.ProcessAdOrder(order);
 						}
-						long oldBarld = UIData.saveData.GetDrawBar(data.data.barId);
-						long newBarId = RobotUtils.AddDrawBar(oldBarld, toCoin, data.data.bar + 1);
-						UIData.saveData.TrySetDrawBar(data.data.barId, newBarId);
+						long oldBar = UIData.saveData.GetDrawBar(data.data.barId);
+						long newBar = RobotUtils.AddDrawBar(oldBar, toCoin, data.data.bar + 1);
+						UIData.saveData.TrySetDrawBar(data.data.barId, newBar);
 						UIData.saveData.AddCash(toCoin);
 						DataInst.SaveData();
 					} else if (arrRed.Exists((p) => p.activeSelf)) {
@@ -246,9 +246,9 @@ public class UIWithdrawChild55 : UIBase {
 						if (toCoin >= LongDef.GuanLiAtFrom55) {
 							order = UIData.ProcessAdOrder(order);
 						}
-						long oldBarld = UIData.saveData.GetDrawBar(data.data.barId);
-						long newBarId = RobotUtils.AddDrawBar(oldBarld, toCoin, data.data.bar + 1);
-						UIData.saveData.TrySetDrawBar(data.data.barId, newBarId);
+						long oldBar = UIData.saveData.GetDrawBar(data.data.barId);
+						long newBar = RobotUtils.AddDrawBar(oldBar, toCoin, data.data.bar + 1);
+						UIData.saveData.TrySetDrawBar(data.data.barId, newBar);
 						UIData.saveData.AddCash(toCoin);
 						DataInst.SaveData();
 					} else if (arrGray.Exists((p) => p.activeSelf)) {
@@ -256,9 +256,9 @@ public class UIWithdrawChild55 : UIBase {
 						if (toCoin >= LongDef.GuanLiAtFrom55) {
 							order = UIData.ProcessAdOrder(order);
 						}
-						long oldBarld = UIData.saveData.GetDrawBar(data.data.barId);
-						long newBarId = RobotUtils.AddDrawBar(oldBarld, toCoin, data.data.bar + 1);
-						UIData.saveData.TrySetDrawBar(data.data.barId, newBarId);
+						long oldBar = UIData.saveData.GetDrawBar(data.data.barId);
+						long newBar = RobotUtils.AddDrawBar(oldBar, toCoin, data.data.bar + 1);
+						UIData.saveData.TrySetDrawBar(data.data.barId, newBar);
 						UIData.saveData.AddCash(toCoin);
 						DataInst.SaveData();
 					}
