@@ -173,10 +173,10 @@ namespace UnityEngine
             map[from] = to;
             foreach (var c in components.Skip(1))
             {
-                var cc = (Component)Activator.CreateInstance(c.GetType(), true);
-                cc.gameObject = copy;
-                copy.components.Add(cc);
-                map[c] = cc;
+                var copyComponent = (Component)Activator.CreateInstance(c.GetType(), true);
+                copyComponent.gameObject = copy;
+                copy.components.Add(copyComponent);
+                map[c] = copyComponent;
             }
             foreach (var child in transform.children.ToList())
                 child.gameObject.CloneTree(map).transform.SetParent(to, false);
