@@ -1,3 +1,4 @@
+using FenvoVan.ConfigHub;
 using UnityEngine;
 
 /// <summary>
@@ -5,15 +6,9 @@ using UnityEngine;
 /// </summary>
 public class ApplyData
 {
-	private static ApplyData instance;
-
 	public static ApplyData Instance()
 	{
-		if (instance == null)
-		{
-			instance = new ApplyData();
-		}
-		return instance;
+		return Singleton<ApplyData>.GetInstance();
 	}
 
 	/// <summary>

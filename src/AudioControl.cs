@@ -1,16 +1,11 @@
 using DarkTonic.MasterAudio;
+using FenvoVan.ConfigHub;
 
 public class AudioControl
 {
-	private static AudioControl instance;
-
 	public static AudioControl Instance()
 	{
-		if (instance == null)
-		{
-			instance = new AudioControl();
-		}
-		return instance;
+		return Singleton<AudioControl>.GetInstance();
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using FenvoVan.ConfigHub;
 using UnityEngine;
 
 /// <summary>
@@ -5,15 +6,9 @@ using UnityEngine;
 /// </summary>
 public class GameController
 {
-	private static GameController instance;
-
 	public static GameController GetInstance()
 	{
-		if (instance == null)
-		{
-			instance = new GameController();
-		}
-		return instance;
+		return Singleton<GameController>.GetInstance();
 	}
 
 	public PlayData PlayData = new PlayData();

@@ -1,20 +1,15 @@
 using System.Collections.Generic;
 using System.Reflection;
+using FenvoVan.ConfigHub;
 
 /// <summary>
 /// Translates keys with the language table of the config (UIConfigData.language).
 /// </summary>
 public class LanguageManager
 {
-	private static LanguageManager instance;
-
 	public static LanguageManager Instance()
 	{
-		if (instance == null)
-		{
-			instance = new LanguageManager();
-		}
-		return instance;
+		return Singleton<LanguageManager>.GetInstance();
 	}
 
 	/// <summary>

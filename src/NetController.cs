@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
+using FenvoVan.ConfigHub;
 
 /// <summary>
 /// Opens the game's config files and keeps what they hold.
 /// </summary>
 public class NetController
 {
-	private static NetController instance;
-
 	public static NetController GetInstance()
 	{
-		if (instance == null)
-		{
-			instance = new NetController();
-		}
-		return instance;
+		return Singleton<NetController>.GetInstance();
 	}
 
 	public readonly Dictionary<string, string> configs = new Dictionary<string, string>();

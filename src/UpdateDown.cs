@@ -1,4 +1,5 @@
 using DG.Tweening;
+using FenvoVan.ConfigHub;
 using UnityEngine;
 
 /// <summary>
@@ -17,15 +18,9 @@ public class UpdateDown
 	/// </summary>
 	public static float progress;
 
-	private static UpdateDown instance;
-
 	public static UpdateDown Instance()
 	{
-		if (instance == null)
-		{
-			instance = new UpdateDown();
-		}
-		return instance;
+		return Singleton<UpdateDown>.GetInstance();
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FenvoVan.ConfigHub;
 using Newtonsoft.Json;
 using UnityEngine;
 
@@ -9,15 +10,9 @@ namespace FormulaBase
 	/// </summary>
 	public class ActiveManager
 	{
-		private static ActiveManager instance;
-
 		public static ActiveManager Instance()
 		{
-			if (instance == null)
-			{
-				instance = new ActiveManager();
-			}
-			return instance;
+			return Singleton<ActiveManager>.GetInstance();
 		}
 
 		private readonly Dictionary<string, ActiveTask> tasks = new Dictionary<string, ActiveTask>();
@@ -52,15 +47,9 @@ namespace FormulaBase
 	/// </summary>
 	public class CommonGuideManager
 	{
-		private static CommonGuideManager instance;
-
 		public static CommonGuideManager Instance()
 		{
-			if (instance == null)
-			{
-				instance = new CommonGuideManager();
-			}
-			return instance;
+			return Singleton<CommonGuideManager>.GetInstance();
 		}
 
 		public int state

@@ -1,3 +1,5 @@
+using FenvoVan.ConfigHub;
+
 namespace FormulaBase
 {
 	/// <summary>
@@ -5,15 +7,9 @@ namespace FormulaBase
 	/// </summary>
 	public class SlotBase
 	{
-		private static SlotBase instance;
-
 		public static SlotBase Instance()
 		{
-			if (instance == null)
-			{
-				instance = new SlotBase();
-			}
-			return instance;
+			return Singleton<SlotBase>.GetInstance();
 		}
 
 		/// <summary>
